@@ -1,0 +1,10 @@
+namespace Kontrolki.ChartGrid.Components
+{
+    /// <summary>
+    /// ChartInterval is the time step used by the chart.
+    /// </summary>
+    public interface IChartGrid
+    {
+        int ChartInterval { get; }
+    }
+}
