@@ -32,8 +32,9 @@ namespace MelleRa
                     (!elem.ElementInformation.Properties["initializeData"].Value.ToString().Contains(":\\")))
                     elem.ElementInformation.Properties["initializeData"].Value = Path.Combine(Katalogi.DaneAplikacji, elem.ElementInformation.Properties["initializeData"].Value.ToString());
             }
-            // The new paths are written back to the exe's config file.
-            exeConfig.Save(ConfigurationSaveMode.Modified);
+            // The new paths are written back to the exe's config file; Mono's Modified mode drops
+            // the sharedListeners section, so the whole section is written.
+            exeConfig.Save(ConfigurationSaveMode.Full);
             
             // Without this refresh, the cached section would keep the old log paths.
             ConfigurationManager.RefreshSection("system.diagnostics");

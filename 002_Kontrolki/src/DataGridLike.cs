@@ -11,7 +11,7 @@ namespace Kontrolki
         /// </summary>
         protected override BaseView CreateDefaultView()
         {
-            return this.CreateView("DataGridLike");
+            return this.CreateView("GridViewLike");
         }
         protected override void RegisterAvailableViewsCore(InfoCollection collection)
         {

@@ -35,8 +35,16 @@ namespace Narzedzia
             { }
         }
 
+        /// <summary>
+        /// Writes the event (formatted when arguments are given) to the source's listeners and
+        /// flushes them, so every line reaches the log file at once.
+        /// </summary>
         private void mTrace(TraceEventType p_tetTyp, int p_iID, string p_strKomunikat, params object[] p_aoArgumenty)
         {
+            if (p_aoArgumenty == null || p_aoArgumenty.Length == 0)
+                m_tsZrodlo.TraceEvent(p_tetTyp, p_iID, p_strKomunikat);
+            else
+                m_tsZrodlo.TraceEvent(p_tetTyp, p_iID, p_strKomunikat, p_aoArgumenty);
             m_tsZrodlo.Flush();
         }
 

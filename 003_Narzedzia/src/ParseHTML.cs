@@ -125,7 +125,7 @@ namespace Narzedzia
 
             EatWhiteSpace();
 
-            while( GetCurrentChar() != '>' )
+            while( !Eof() && GetCurrentChar() != '>' )
             {
                 ParseName  = "";
                 ParseValue = "";

@@ -31,6 +31,16 @@ namespace Narzedzia
             else
                 return "null";
         }
+        /// <summary>
+        /// A date without time; dates before 1900 (an unset date) give "1900-01-01". No quotes.
+        /// </summary>
+        public static string DataUrodzenia(DateTime p_datData)
+        {
+            if (p_datData.Year < 1900)
+                return "1900-01-01";
+            return p_datData.ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         public static string DatCzas(DateTime p_datData)
         {
             if (p_datData.Year < 2000)

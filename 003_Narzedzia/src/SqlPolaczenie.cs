@@ -124,6 +124,17 @@ namespace Narzedzia
 
         private int m_iCzasZycia = 0;
 
+        private static long m_lLicznikID;
+        private readonly double m_dID = Interlocked.Increment(ref m_lLicznikID);
+
+        /// <summary>
+        /// Positive and unique per object.
+        /// </summary>
+        public double ID
+        {
+            get { return m_dID; }
+        }
+
         public int mCzasZycia
         {
             get { return m_iCzasZycia; }
@@ -235,6 +246,14 @@ namespace Narzedzia
         // zwraca FALSE jeżeli się nie udało połączyć
         public bool Open()
         {
+            return Open(true);
+        }
+
+        /// <summary>
+        /// With p_bObsluzWyjatek false a failure is thrown to the caller instead of being shown.
+        /// </summary>
+        public bool Open(bool p_bObsluzWyjatek)
+        {
             // Waits in 10 ms steps until an attempt already in progress ends. There is no upper
             // time limit.
             while (m_sqlConnection.State == ConnectionState.Connecting)
@@ -260,12 +279,42 @@ namespace Narzedzia
             }
             catch (System.Exception ex)
             {
+                if (!p_bObsluzWyjatek)
+                {
+                    SqlException sqlWyjatek = ex as SqlException;
+                    if (sqlWyjatek != null && sqlWyjatek.Number == 0)
+                        throw BladBrakuSerwera(sqlWyjatek);
+                    throw;
+                }
                 // Connection failures are passed to Wyjatki.Obsluz and reported as false instead
                 // of being thrown.
                 Wyjatki.Obsluz(ex, Napisy.Napis("Nie udało się połączyć z bazą"));
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// Mono's client reports a server it cannot reach with number 0; the callers look for 53, the
+        /// number Windows gives it. The same error is built as 53, the original as its inner exception.
+        /// </summary>
+        private SqlException BladBrakuSerwera(SqlException p_ex)
+        {
+            try
+            {
+                const System.Reflection.BindingFlags flagi = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static;
+                SqlError blad = (SqlError)Activator.CreateInstance(typeof(SqlError), flagi, null,
+                    new object[] { 53, (byte)0, (byte)20, m_strSerwer, p_ex.Message, "", 0, p_ex }, null);
+                SqlErrorCollection bledy = (SqlErrorCollection)Activator.CreateInstance(typeof(SqlErrorCollection), true);
+                typeof(SqlErrorCollection).GetMethod("Add", flagi).Invoke(bledy, new object[] { blad });
+                return (SqlException)typeof(SqlException).GetMethod("CreateException", flagi, null,
+                    new[] { typeof(SqlErrorCollection), typeof(string), typeof(Guid), typeof(Exception) }, null)
+                    .Invoke(null, new object[] { bledy, "", Guid.Empty, p_ex });
+            }
+            catch (Exception)
+            {
+                return p_ex;
+            }
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;
-using LogTrace;
 using TorroVex;
 using BelleLor;
 
@@ -11,7 +10,7 @@ namespace SolleLin
 
     public class ZALTARENSerwisManager
     {
-        LogTrace.LogTrace m_log = new LogTrace.LogTrace("ZALTARENSerwis");
+        Narzedzia.Log m_log = new Narzedzia.Log("ZALTARENSerwis");
 
         private TorroVex.TorroVex m_konfiguracja;
         private List<BackgroundWorker> m_lbwWorker;

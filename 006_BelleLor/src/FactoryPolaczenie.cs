@@ -17,10 +17,10 @@ namespace BelleLor
                 case EnumRodzajInterfejsu.SQL:
                     polaczenie = new PolaczenieSQL(konfiguracja);
                     break;
-                case EnumRodzajInterfejsu.SQLRemoting:
+                case EnumRodzajInterfejsu.Remoting:
                     polaczenie = new PolaczenieRemoting(konfiguracja);
                     break;
-                case EnumRodzajInterfejsu.PlikowaKomunikacja:
+                case EnumRodzajInterfejsu.Plikowy:
                     polaczenie = new PolaczeniePlikowe(konfiguracja);
                     break;
                 default:

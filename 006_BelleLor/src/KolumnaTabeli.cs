@@ -1,5 +1,4 @@
 using System;
-using Log;
 
 #pragma warning disable 1591  // ergo eliminates warnings about summaries not being provided for public members
 

@@ -153,7 +153,7 @@ namespace BelleLor
                     // Only rows with no status or status Nowy are returned. Each row must also be
                     // addressed to the given target station and come from this connection's own
                     // station.
-                    if (Convert.IsDBNull(rekord[Stale.KOMUNIKACJASTATUS]) || Convert.ToInt32(rekord[Stale.KOMUNIKACJASTATUS]) == ((int)EnumStatusWysylki.Nowy))
+                    if (Convert.IsDBNull(rekord[Stale.KOMUNIKACJASTATUS]) || Convert.ToInt32(rekord[Stale.KOMUNIKACJASTATUS]) == ((int)EnumStatusWysylki.Brak))
                     {
                         if (Convert.ToInt32(rekord[Stale.KOMUNIKACJADOCELOWYTYPSTANOWISKA]) == (int)typStanowiska &&
                             Convert.ToInt32(rekord[Stale.KOMUNIKACJADOCELOWYNRSTANOWISKA]) == nrStanowiska &&
@@ -221,10 +221,10 @@ namespace BelleLor
             // The target is this connection's station and the source is the caller's station. A
             // server is always written as number 0, whatever its configured number.
             wiersz[Stale.KOMUNIKACJADOCELOWYTYPSTANOWISKA] = (int)m_konfiguracja.TypStanowiska;
-            wiersz[Stale.KOMUNIKACJADOCELOWYNRSTANOWISKA] = (m_konfiguracja.TypStanowiska == EnumTypStanowiska.Serwer) ?
+            wiersz[Stale.KOMUNIKACJADOCELOWYNRSTANOWISKA] = (m_konfiguracja.TypStanowiska == EnumTypStanowiska.Centrala) ?
                 0 : m_konfiguracja.NrStanowiska;
             wiersz[Stale.KOMUNIKACJAZRODLOWYTYPSTANOWISKA] = (int)typStanowiska;
-            wiersz[Stale.KOMUNIKACJAZRODLOWYNRSTANOWISKA] = (typStanowiska == EnumTypStanowiska.Serwer) ? 0 : nrStanowiska;
+            wiersz[Stale.KOMUNIKACJAZRODLOWYNRSTANOWISKA] = (typStanowiska == EnumTypStanowiska.Centrala) ? 0 : nrStanowiska;
 
             m_dataSetWyjsciowy.Tables[0].ImportRow(wiersz);
 
@@ -286,10 +286,10 @@ namespace BelleLor
             // Source and target are swapped compared with Zapisz: the status goes back from this
             // station to the other connection's station. A server is again written as 0.
             wiersz[Stale.KOMUNIKACJADOCELOWYTYPSTANOWISKA] = (int)serwer.Konfiguracja.TypStanowiska;
-            wiersz[Stale.KOMUNIKACJADOCELOWYNRSTANOWISKA] = (serwer.Konfiguracja.TypStanowiska == EnumTypStanowiska.Serwer) ?
+            wiersz[Stale.KOMUNIKACJADOCELOWYNRSTANOWISKA] = (serwer.Konfiguracja.TypStanowiska == EnumTypStanowiska.Centrala) ?
                 0 : serwer.Konfiguracja.NrStanowiska;
             wiersz[Stale.KOMUNIKACJAZRODLOWYTYPSTANOWISKA] = (int)m_konfiguracja.TypStanowiska;
-            wiersz[Stale.KOMUNIKACJAZRODLOWYNRSTANOWISKA] = (m_konfiguracja.TypStanowiska == EnumTypStanowiska.Serwer) ?
+            wiersz[Stale.KOMUNIKACJAZRODLOWYNRSTANOWISKA] = (m_konfiguracja.TypStanowiska == EnumTypStanowiska.Centrala) ?
                 0 : m_konfiguracja.NrStanowiska;
 
             if (m_dataSetWyjsciowy.Tables.Count == 0)
@@ -380,7 +380,7 @@ namespace BelleLor
                                              tabela.TAM_TabelaNazwa + KODPLIKUWEJSCIOWEGO + ROZSZERZENIE);
             string plikSource = Path.Combine(mPodajKatalogLokalizacji(), ((tabela.TAM_CzyTabelaSlownikowa) ? PREFIKSTABELISLOWNIKOWEJ : PREFIKSTABELITRANSAKCYJNEJ) +
                                              tabela.TAM_TabelaNazwa + KODPLIKUWYJSCIOWEGO + ROZSZERZENIE);
-            if (m_kierunekPrzesylania == EnumKierunekPrzesylania.Wysylanie)
+            if (m_kierunekPrzesylania == EnumKierunekPrzesylania.Wysylaj)
             {
                 m_plikWejsciowy = plikSource;
                 m_plikWyjsciowy = plikTarget;
@@ -478,11 +478,11 @@ namespace BelleLor
             string katalogSource = "";
             switch (m_konfiguracja.TypStanowiska)
             {
-                case EnumTypStanowiska.Pracownik:
+                case EnumTypStanowiska.Lokal:
                     katalogSource = string.Format("LOK_{0:0000}", m_konfiguracja.NrStanowiska);
                     break;
 
-                case EnumTypStanowiska.Stanowisko:
+                case EnumTypStanowiska.StanowiskoSprzedazy:
                     katalogSource = string.Format("STA_{0:0000}", m_konfiguracja.NrStanowiska);
                     break;
             }

@@ -43,6 +43,23 @@ namespace BelleLor
         }
 
         /// <summary>
+        /// A query with parameters goes as a command; its rows come back in the DataSet.
+        /// </summary>
+        protected override DataSet mPobierzDataSet(SqlCommand zapytanie)
+        {
+            if (!SQLDostep.SQLRemotingUser.CzyGotowa)
+            {
+                SQLDostep.SQLRemotingUser.Start(m_konfiguracja.Adres, (int)m_konfiguracja.Port, m_konfiguracja.Klucz);
+            }
+            DataSet dane = SQLDostep.SQLRemotingUser.KomendaSQL(ref zapytanie);
+            if (dane == null)
+            {
+                throw new Exception(SQLDostep.SQLRemotingUser.OpisBledu);
+            }
+            return dane;
+        }
+
+        /// <summary>
         /// Same lazy start as above. The returned DataSet is only used to detect failure.
         /// </summary>
         protected override void mWykonajZapytanie(SqlCommand zapytanie)

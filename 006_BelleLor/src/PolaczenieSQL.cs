@@ -46,6 +46,24 @@ namespace BelleLor
         }
 
         /// <summary>
+        /// The same as above for a query with parameters.
+        /// </summary>
+        protected override DataSet mPobierzDataSet(SqlCommand zapytanie)
+        {
+            var connection = m_konfiguracja._SqlConnection;
+            if (connection.State != ConnectionState.Open)
+            {
+                return null;
+            }
+
+            zapytanie.Connection = connection;
+            zapytanie.CommandTimeout = 600;
+            var data = new DataSet();
+            new SqlDataAdapter(zapytanie).Fill(data, "T");
+            return data;
+        }
+
+        /// <summary>
         /// Does nothing when the connection is closed, so a skipped write gives no error.
         /// </summary>
         protected override void mWykonajZapytanie(SqlCommand zapytanie)

@@ -14,7 +14,7 @@ namespace BelleLor
     {
         #region Pola klasy
 
-        private LogTrace.LogTrace m_log = new LogTrace.LogTrace(Stale.NAZWALOGU);
+        private global::Narzedzia.Log m_log = new global::Narzedzia.Log(Stale.NAZWALOGU);
         private TorroVex.TorroVex m_konfiguracja;
 
         private BackgroundWorker m_bwWorker;
@@ -62,7 +62,7 @@ namespace BelleLor
 
             // The presence of this backup configuration file turns on local-network mode even
             // without the command-line option.
-            if (File.Exists(Path.Combine(Narzedzia.Katalogi.DaneAplikacji, "TorroVexKopia.dat")))
+            if (File.Exists(Path.Combine(global::Narzedzia.Katalogi.DaneAplikacji, "TorroVexKopia.dat")))
             {
                 m_bCzySiecLokali = true;
             }
@@ -136,14 +136,14 @@ namespace BelleLor
                     zadanie.SerwerZdalny.CzyZablokowany = true;
                     switch (zadanie.SerwerZdalny.TypStanowiska)
                     {
-                        case EnumTypStanowiska.Lokalizacja:
+                        case EnumTypStanowiska.Lokal:
                             if (llNrLokalizacjiOminietych.Contains(zadanie.SerwerZdalny.NrStanowiska))
                             {
                                 zadanie.SerwerZdalny.CzyZablokowany = false;
                             }
                             break;
 
-                        case EnumTypStanowiska.Serwer:
+                        case EnumTypStanowiska.Centrala:
                             if (llNrSerweraOminietych.Contains(zadanie.SerwerZdalny.NrStanowiska))
                             {
                                 zadanie.SerwerZdalny.CzyZablokowany = false;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using LogTrace;
 using Narzedzia;
 using TorroVex;
 
@@ -14,7 +13,7 @@ namespace BelleLor
   /// </summary>
   public class ZadanieWysylkaDanych
   {
-    private LogTrace.LogTrace m_log = new LogTrace.LogTrace(Stale.NAZWALOGU);
+    private global::Narzedzia.Log m_log = new global::Narzedzia.Log(Stale.NAZWALOGU);
 
     protected IPolaczenieDoBazy m_serwerLokalny;
     protected IPolaczenieDoBazy m_serwerZdalny;
@@ -324,8 +323,8 @@ namespace BelleLor
       IPolaczenieDoBazy serwerZrodlowy = mPodajSerwerZrodlowyTabeleSlownikowe();
       IPolaczenieDoBazy serwerDocelowy = mPodajSerwerDocelowyTabeleSlownikowe();
 
-      serwerZrodlowy.KierunekPrzesylania = m_serwerLokalny.Konfiguracja.TypStanowiska < m_serwerZdalny.Konfiguracja.TypStanowiska ? EnumKierunekPrzesylania.LDoZ : EnumKierunekPrzesylania.ZDoL;
-      serwerDocelowy.KierunekPrzesylania = m_serwerLokalny.Konfiguracja.TypStanowiska < m_serwerZdalny.Konfiguracja.TypStanowiska ? EnumKierunekPrzesylania.LDoZ : EnumKierunekPrzesylania.ZDoL;
+      serwerZrodlowy.KierunekPrzesylania = m_serwerLokalny.Konfiguracja.TypStanowiska < m_serwerZdalny.Konfiguracja.TypStanowiska ? EnumKierunekPrzesylania.Wysylaj : EnumKierunekPrzesylania.Pobieraj;
+      serwerDocelowy.KierunekPrzesylania = m_serwerLokalny.Konfiguracja.TypStanowiska < m_serwerZdalny.Konfiguracja.TypStanowiska ? EnumKierunekPrzesylania.Wysylaj : EnumKierunekPrzesylania.Pobieraj;
 
 
       // The finally block always tells both sides the table is finished, even when the transfer
@@ -389,8 +388,8 @@ namespace BelleLor
       IPolaczenieDoBazy serwerZrodlowy = mPodajSerwerZrodlowyTabeleTransakcyjne();
       IPolaczenieDoBazy serwerDocelowy = mPodajSerwerDocelowyTabeleTransakcyjne();
 
-      serwerZrodlowy.KierunekPrzesylania = m_serwerLokalny.Konfiguracja.TypStanowiska > m_serwerZdalny.Konfiguracja.TypStanowiska ? EnumKierunekPrzesylania.LDoZ : EnumKierunekPrzesylania.ZDoL;
-      serwerDocelowy.KierunekPrzesylania = m_serwerLokalny.Konfiguracja.TypStanowiska > m_serwerZdalny.Konfiguracja.TypStanowiska ? EnumKierunekPrzesylania.LDoZ : EnumKierunekPrzesylania.ZDoL;
+      serwerZrodlowy.KierunekPrzesylania = m_serwerLokalny.Konfiguracja.TypStanowiska > m_serwerZdalny.Konfiguracja.TypStanowiska ? EnumKierunekPrzesylania.Wysylaj : EnumKierunekPrzesylania.Pobieraj;
+      serwerDocelowy.KierunekPrzesylania = m_serwerLokalny.Konfiguracja.TypStanowiska > m_serwerZdalny.Konfiguracja.TypStanowiska ? EnumKierunekPrzesylania.Wysylaj : EnumKierunekPrzesylania.Pobieraj;
 
       try
       {
@@ -436,7 +435,7 @@ namespace BelleLor
       {
         m_log.Informacja(String.Format(Napisy.Napis(etykieta + " - dla tabeli {0} znaleziono {1} rekordów do zaktualizowania statusu"), tabela.TAM_TabelaNazwa, (listaRekordow != null) ? listaRekordow.Count : 0));
       }
-      m_serwerLokalny.ZapiszDoLogu(EnumKomunikacjaTypyZdarzen.WysylkaPobieranieRekordowOdroczonyStatusPodsumowanie, serwerZrodlowy, tabela, null, (listaRekordow != null) ? listaRekordow.Count.ToString() : "0");
+      m_serwerLokalny.ZapiszDoLogu(EnumKomunikacjaTypyZdarzen.WysylkaPobranoRekordyOdroczonyStatus, serwerZrodlowy, tabela, null, (listaRekordow != null) ? listaRekordow.Count.ToString() : "0");
 
       int count = 0;
       EnumStatusWysylki status = EnumStatusWysylki.Brak;
@@ -496,7 +495,7 @@ namespace BelleLor
         {
           m_log.Informacja(String.Format(Napisy.Napis(etykieta + " - dla tabeli {0} znaleziono {1} rekordów do przesłania"), tabela.TAM_TabelaNazwa, listaRekordow.Count));
         }
-        m_serwerLokalny.ZapiszDoLogu(EnumKomunikacjaTypyZdarzen.WysylkaPobieranieRekordowPodsumowanie, serwerZrodlowy, tabela, null, listaRekordow.Count.ToString());
+        m_serwerLokalny.ZapiszDoLogu(EnumKomunikacjaTypyZdarzen.WysylkaPobranoRekordy, serwerZrodlowy, tabela, null, listaRekordow.Count.ToString());
 
 
         // Adds the working status columns to the fetched table, so the status tests below can read

@@ -1,4 +1,3 @@
-using Log;
 
 namespace BelleLor
 {

@@ -50,10 +50,11 @@ namespace SQLDostep
             {
                 strWynik = KonwersjaSQLCommand.KonwComString(Komenda);
 
-                Rozkaz.KomendaSQL(ref strWynik, ref Wyniki);
+                string strBlad = Rozkaz.KomendaSQL(ref strWynik, ref Wyniki);
 
                 if (Wyniki == null)
                 {
+                    m_strOpisBledu = strBlad;
                     return null;
                 }
 

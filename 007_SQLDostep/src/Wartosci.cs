@@ -23,4 +23,13 @@ namespace SQLDostep
         PolacznieTransakcjiZamkniete = 3,
         LongTimeQuery = 4
     }
+    /// <summary>
+    /// Rodzaj rekordu blokowanego przez SqlBlokady; nazwa członka wchodzi do nazwy blokady.
+    /// </summary>
+    public enum EnumTypBlokadySQL
+    {
+        Kontrahent,
+        Artykul,
+        Zadanie
+    }
 }

@@ -394,7 +394,9 @@ namespace SQLRemotingKonfig
 			// 
 			// KontrolerSerwisu
 			// 
-			KontrolerSerwisu.ServiceName = "RemotingSQL";
+			// Mono: ServiceController is not implemented (README.md); TimerGlowny_Tick reports it.
+			try { KontrolerSerwisu.ServiceName = "RemotingSQL"; }
+			catch (NotImplementedException) { }
 			// 
 			// TimerGlowny
 			// 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DevExpress.XtraGrid.Columns;
 using System.Windows.Forms;
 using Kontrolki.ZALTARENGrid.Enumeratory;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
@@ -11,7 +10,6 @@ using DevExpress.XtraGrid.Views.Base;
 using System.Drawing;
 using System.Data;
 using DevExpress.XtraEditors.DXErrorProvider;
-using Kontrolki.Slowniki;
 
 namespace Kontrolki.ZALTARENGrid
 {

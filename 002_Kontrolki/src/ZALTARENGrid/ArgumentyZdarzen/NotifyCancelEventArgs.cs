@@ -22,6 +22,10 @@ namespace Kontrolki.ZALTARENGrid.ArgumentyZdarzen
             :base(cancelCurrentEdit)
         { this.powrotDoPoprzedniejKomorki = false; }
 
+        public NotifyCancelEventArgs(int rowHandle) { RowHandle = rowHandle; }
+
+        public int RowHandle { get; private set; }
+
         /// <summary>
         /// Settable, so a handler can ask to go back to the previous cell.
         /// </summary>

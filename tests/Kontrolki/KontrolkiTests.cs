@@ -1,0 +1,123 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Kontrolki;
+using Kontrolki.Dialogi;
+using Xunit;
+
+namespace Tests.Kontrolki
+{
+    public class KontrolkiTests
+    {
+        static T Znajdz<T>(Control c, Func<T, bool> warunek = null) where T : Control
+        {
+            foreach (Control d in c.Controls)
+            {
+                if (d is T && (warunek == null || warunek((T)d))) return (T)d;
+                var x = Znajdz(d, warunek);
+                if (x != null) return x;
+            }
+            return null;
+        }
+
+        /// <summary>Shows the dialog modally and acts on it once it is up.</summary>
+        static DialogResult Pokaz(Form f, Action akcja)
+        {
+            var t = new Timer { Interval = 100 };
+            t.Tick += (s, e) => { t.Stop(); akcja(); };
+            f.Shown += (s, e) => t.Start();
+            return f.ShowDialog();
+        }
+
+        static void Nacisnij(Control c, string tekst) => Znajdz<BtnButton>(c, b => b.Text == tekst).PerformClick();
+
+        [Fact]
+        public void FrmGetText_ZwracaWpisanyTekst()
+        {
+            using (var f = new FrmGetText())
+            {
+                var wynik = Pokaz(f, () =>
+                {
+                    Znajdz<TbTextBox>(f).MaskBox.SelectedText = "Ala ma kota";
+                    Nacisnij(f, "Zatwierdź");
+                });
+                Assert.Equal(DialogResult.OK, wynik);
+                Assert.Equal("Ala ma kota", f._Text);
+            }
+        }
+
+        [Fact]
+        public void KlawiaturaNumeryczna_SkladaLiczbe()
+        {
+            string sep = System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
+            using (var f = new FrmKlawiaturaNumeryczna())
+            {
+                f.StartFormatki(7m);
+                Pokaz(f, () =>
+                {
+                    foreach (var k in new[] { "\u2190", "1", "2", sep, "5", "Zatwierdź" }) Nacisnij(f, k);
+                });
+                Assert.Equal(12.5m, f.WynikZKlawiatury);
+            }
+        }
+
+        [Fact]
+        public void Klawiatura_PiszeDoAktywnejKontrolki()
+        {
+            using (var f = new FrmKlawiatura())
+            {
+                f._StartFormatki("x");
+                var wynik = Pokaz(f, () =>
+                {
+                    var kb = Znajdz<KbKlawiatura>(f);
+                    foreach (var n in new[] { "btnBkspc", "btnA", "btnL", "btnA" }) Znajdz<BtnButton>(kb, b => b.Name == n).PerformClick();
+                    Znajdz<BtnButton>(kb, b => b.Name == "btnEnter").PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, wynik);
+                Assert.Equal("ala", f._WynikZKlawiatury);
+            }
+        }
+
+        class Rekord { public int Pole { get; set; } }
+
+        [Fact]
+        public void CbComboBox_WiazeIZwracaWartosc()
+        {
+            var t = new DataTable();
+            t.Columns.Add("Id", typeof(int));
+            t.Columns.Add("Nazwa", typeof(string));
+            t.Rows.Add(1, "Jeden");
+            t.Rows.Add(2, "Dwa");
+            var r = new Rekord { Pole = 2 };
+            using (var f = new Form())
+            {
+                var cb = new CbComboBox();
+                f.Controls.Add(cb);
+                f.Show();
+                cb.PowiazZKolumnaDataSeta(t, "Nazwa", "Id", 100, "Nazwa");
+                cb.Podlacz(r, "Pole");
+                Assert.Equal("Dwa", cb.Text);
+                cb.ItemIndex = 0;
+                Assert.True(cb.DoValidate());
+                Assert.Equal(1, r.Pole);
+                Assert.Equal(1, cb.Wartosc);
+            }
+        }
+
+        [Fact]
+        public void VRNiepusty_OdrzucaPustaWartosc()
+        {
+            using (var f = new Form())
+            {
+                var tb = new TbTextBox();
+                f.Controls.Add(tb);
+                f.Show();
+                var p = new ValValidationProvider();
+                tb.UstawWalidator(p, new VRNiepusty());
+                Assert.False(p.Validate(tb));
+                tb.Text = "x";
+                Assert.True(p.Validate(tb));
+            }
+        }
+    }
+}
