@@ -54,7 +54,8 @@ namespace SqlServer
         int m_transakcje;
         long m_wiersze;
         object m_identity;
-        bool m_katalog;
+        bool m_katalog, m_xactAbort;
+        readonly HashSet<string> m_identityInsert = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         static Wykonawca() { Funkcje.Rejestruj(); }
 
@@ -304,7 +305,7 @@ namespace SqlServer
             catch (BladSql b) when (b.Linia == 0 && x.T != null && x.T.Count > 0)
             {
                 b.Linia = 1 + m_zrodlo.Take(Math.Min(x.T[0].Poz, m_zrodlo.Length)).Count(c => c == '\n');
-                if (b.Numer == 1205 && m_transakcje > 0)
+                if ((b.Numer == 1205 || m_xactAbort) && m_transakcje > 0)
                 {
                     m_transakcje = 0;
                     try { Sql("ROLLBACK"); } catch (SqliteException) { }
@@ -343,6 +344,7 @@ namespace SqlServer
                         Zmienna(t[1], z);
                         z[t[1].W] = Oblicz(t.GetRange(3, t.Count - 3), z);
                     }
+                    else Ustaw(t);
                     return;
                 case "PRINT": return;
                 case "RAISERROR": Raiserror(t, z); return;
@@ -357,6 +359,24 @@ namespace SqlServer
                 case "DROP": Usun(t, z); return;
             }
             throw new BladSql(102, "Statement " + x.Rodzaj + " is not supported by this server.");
+        }
+
+        /// <summary>The SET options the project sends; IDENTITY_INSERT and XACT_ABORT are kept per session.</summary>
+        void Ustaw(List<Tok> t)
+        {
+            string o = t.Count > 1 ? t[1].U : "", w = t[t.Count - 1].U;
+            bool onOff = t.Count > 2 && (w == "ON" || w == "OFF");
+            if (o == "XACT_ABORT" && onOff && t.Count == 3) m_xactAbort = w == "ON";
+            else if (o == "IDENTITY_INSERT" && onOff)
+            {
+                int i = Nazwa(t, 2);
+                var tab = Kat().Tabela(t[i].W);
+                if (tab == null) throw new BladSql(208, "Invalid object name '" + t[i].W + "'.");
+                if (!tab.Kolumny.Any(c => c.Identity)) throw new BladSql(8106, "Table '" + tab.Nazwa + "' does not have the identity property. Cannot perform SET operation.");
+                if (w == "ON") m_identityInsert.Add(tab.Nazwa); else m_identityInsert.Remove(tab.Nazwa);
+            }
+            else if (!(o == "NOCOUNT" && onOff && t.Count == 3) && !(o == "TRANSACTION" && t.Count > 3 && t[2].U == "ISOLATION"))
+                throw new BladSql(102, "SET " + o + " is not supported by this server.");
         }
 
         void Raiserror(List<Tok> t, Dictionary<string, object> z)
@@ -482,6 +502,10 @@ namespace SqlServer
             long n;
             int i = t.Count > 1 && (t[1].Jest("INTO") || t[1].Jest("FROM")) ? 2 : 1;
             if (i + 1 < t.Count && t[i + 1].W == ".") i += 2;
+            var cel = t[0].Jest("INSERT") && i + 1 < t.Count && t[i + 1].W == "(" ? Kat().Tabela(t[i].W) : null;
+            var idk = cel == null ? null : cel.Kolumny.FirstOrDefault(c => c.Identity);
+            if (idk != null && !m_identityInsert.Contains(cel.Nazwa) && t.Skip(i + 2).TakeWhile(x => x.W != ")").Any(x => string.Equals(x.W, idk.Nazwa, StringComparison.OrdinalIgnoreCase)))
+                throw new BladSql(544, "Cannot insert explicit value for identity column in table '" + cel.Nazwa + "' when IDENTITY_INSERT is set to OFF.");
             try
             {
                 using (var k = Polecenie(t, z)) n = Uruchom(() => k.ExecuteNonQuery());

@@ -20,13 +20,27 @@ namespace Tests.Kontrolki
             return null;
         }
 
-        /// <summary>Shows the dialog modally and acts on it once it is up.</summary>
+        /// <summary>Shows the dialog modally and acts on it once it is up. An action that fails,
+        /// or a dialog still open after 10 s, closes the dialog and fails the test.</summary>
         static DialogResult Pokaz(Form f, Action akcja)
         {
+            Exception blad = null;
             var t = new Timer { Interval = 100 };
-            t.Tick += (s, e) => { t.Stop(); akcja(); };
-            f.Shown += (s, e) => t.Start();
-            return f.ShowDialog();
+            var limit = new Timer { Interval = 10000 };
+            t.Tick += (s, e) =>
+            {
+                t.Stop();
+                try { akcja(); } catch (Exception ex) { blad = ex; f.Close(); }
+            };
+            limit.Tick += (s, e) => { limit.Stop(); blad = new TimeoutException("dialog still open"); f.Close(); };
+            f.Shown += (s, e) => { t.Start(); limit.Start(); };
+            try
+            {
+                var wynik = f.ShowDialog();
+                if (blad != null) throw new InvalidOperationException("dialog action failed", blad);
+                return wynik;
+            }
+            finally { t.Dispose(); limit.Dispose(); }
         }
 
         static void Nacisnij(Control c, string tekst) => Znajdz<BtnButton>(c, b => b.Text == tekst).PerformClick();

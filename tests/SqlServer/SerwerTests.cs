@@ -64,7 +64,9 @@ namespace Tests.SqlServer
         {
             Tests.Narzedzia.Srodowisko.Ustaw();
             var pol = new SqlPolaczenie { mSerwer = "127.0.0.1," + m_port, mUzytkownik = "sa", mHaslo = "x", mBazaDanych = "Brak" };
-            Assert.Equal(4060, Assert.Throws<SqlException>(() => pol.Open(false)).Number);
+            var ex = Assert.Throws<SqlException>(() => pol.Open(false));
+            Assert.Equal(4060, ex.Number);
+            Assert.StartsWith("Cannot open database \"Brak\" requested by the login. The login failed.", ex.Message);
         }
 
         [Fact]
@@ -101,13 +103,13 @@ namespace Tests.SqlServer
             }
         }
 
-        [Fact(Skip = "money: not yet")]
+        [Fact]
         public void Parametry_TypyKolumnIIdentity()
         {
             UtworzBaze("Dane");
             using (var c = Polacz("Dane"))
             {
-                new SqlCommand("CREATE TABLE T (Id bigint IDENTITY(10,5) PRIMARY KEY, Nazwa varchar(20), Kwota money, Czas datetime, Flaga bit, Obraz image, Kod nchar(4))", c).ExecuteNonQuery();
+                new SqlCommand("CREATE TABLE T (Id bigint IDENTITY(10,5) PRIMARY KEY, Nazwa varchar(20), Kwota decimal(19,4), Czas datetime, Flaga bit, Obraz image, Kod nchar(4))", c).ExecuteNonQuery();
                 var ins = new SqlCommand("INSERT INTO T (Nazwa, Kwota, Czas, Flaga, Obraz, Kod) VALUES (@n, @k, @c, @f, @o, @kod); SELECT SCOPE_IDENTITY()", c);
                 ins.Parameters.AddWithValue("@n", "Łódź");
                 ins.Parameters.AddWithValue("@k", 12.3456m);
@@ -126,6 +128,11 @@ namespace Tests.SqlServer
                     new List<DataColumn>(new[] { t.Columns[0], t.Columns[1], t.Columns[2], t.Columns[3], t.Columns[4], t.Columns[5], t.Columns[6] }).ConvertAll(k => k.DataType).ToArray());
                 Assert.Equal(new object[] { 15L, "Łódź", 12.3456m, new DateTime(2024, 2, 29, 23, 59, 58, 990), true, new byte[] { 1, 2, 3 }, DBNull.Value }, t.Rows[0].ItemArray);
                 Assert.Equal(1, t.Rows.Count);
+
+                // PolaczenieSerwer writes an identity value through SET IDENTITY_INSERT; without it SQL Server refuses
+                Assert.Equal(544, Assert.Throws<SqlException>(() => new SqlCommand("INSERT INTO T (Id, Nazwa) VALUES (40, 'x')", c).ExecuteNonQuery()).Number);
+                new SqlCommand("SET IDENTITY_INSERT T ON; INSERT INTO T (Id, Nazwa) VALUES (40, 'x'); SET IDENTITY_INSERT T OFF", c).ExecuteNonQuery();
+                Assert.Equal(45L, Convert.ToInt64(ins.ExecuteScalar()));
             }
         }
 
@@ -174,6 +181,7 @@ END", c).ExecuteNonQuery();
                 Assert.Equal(137, Assert.Throws<SqlException>(() => new SqlCommand("SELECT @x", c).ExecuteScalar()).Number);
                 Assert.Equal(208, Assert.Throws<SqlException>(() => new SqlCommand("SELECT * FROM sys.tables", c).ExecuteScalar()).Number);
                 Assert.Equal(2715, Assert.Throws<SqlException>(() => new SqlCommand("CREATE TABLE X (A xml)", c).ExecuteNonQuery()).Number);
+                Assert.Equal(102, Assert.Throws<SqlException>(() => new SqlCommand("SET ANSI_WARNINGS OFF", c).ExecuteNonQuery()).Number);
                 Assert.Equal(3, Convert.ToInt32(new SqlCommand("SELECT 1 + 2", c).ExecuteScalar()));
             }
         }

@@ -144,7 +144,7 @@ namespace DevExpress.XtraEditors
         protected internal override void OnPropertiesChanged() { m_box.SizeMode = Properties.SizeMode; PokazWartosc(); }
     }
 
-    public class SimpleButton : Button
+    public class SimpleButton : Button, IButtonControl
     {
         UserLookAndFeel m_lnf;
         ImageLocation m_loc;
@@ -158,6 +158,8 @@ namespace DevExpress.XtraEditors
         public UserLookAndFeel LookAndFeel { get { return m_lnf ?? (m_lnf = new UserLookAndFeel()); } }
         public BorderStyles BorderStyle { get; set; }
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); TabStop = value; } }
+        /// <summary>Clicks also a button that takes no focus (Button.PerformClick needs CanSelect).</summary>
+        public new void PerformClick() { if (Enabled && Visible) OnClick(EventArgs.Empty); }
 
         public new virtual Image Image { get { return base.Image; } set { base.Image = value; } }
 

@@ -99,7 +99,11 @@ namespace DevExpress.XtraEditors
     public class PopupBaseAutoSearchEdit : PopupBaseEdit
     {
         /// <summary>The text typed so far, for searching the items.</summary>
-        public string AutoSearchText { get { return MaskBox.SelectionLength > 0 ? MaskBox.Text.Substring(0, MaskBox.SelectionStart) : MaskBox.Text; } }
+        public string AutoSearchText
+        {
+            get { return MaskBox.SelectionLength > 0 ? MaskBox.Text.Substring(0, MaskBox.SelectionStart) : MaskBox.Text; }
+            set { MaskBox.Text = value ?? ""; MaskBox.SelectionStart = MaskBox.Text.Length; }
+        }
     }
 
     public class ComboBoxEdit : PopupBaseAutoSearchEdit
@@ -215,13 +219,13 @@ namespace DevExpress.XtraEditors
 
         public DateTime DateTime
         {
-            get { return EditValue is DateTime ? (DateTime)EditValue : Properties.NullDate; }
+            get { return EditValue is DateTime ? (DateTime)EditValue : Properties.NullDate as DateTime? ?? DateTime.MinValue; }
             set { EditValue = value; }
         }
 
         public override string TekstWartosci(object v)
         {
-            if (v is DateTime && (DateTime)v == Properties.NullDate) return "";
+            if (v is DateTime && Equals(v, Properties.NullDate)) return "";
             if (v is DateTime && Properties.DisplayFormat.FormatString == "" && Properties.Mask.EditMask != "") return ((DateTime)v).ToString(Properties.Mask.EditMask);
             return base.TekstWartosci(v);
         }

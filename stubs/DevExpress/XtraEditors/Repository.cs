@@ -179,7 +179,7 @@ namespace DevExpress.XtraEditors.Repository
             DisplayFormat.FormatType = EditFormat.FormatType = FormatType.DateTime;
             DisplayFormat.FormatString = EditFormat.FormatString = "d";
         }
-        public DateTime NullDate { get; set; } = DateTime.MinValue;
+        public object NullDate { get; set; } = DateTime.MinValue;
         public RepositoryItemButtonEdit VistaTimeProperties { get; } = new RepositoryItemButtonEdit();
     }
 

@@ -18,6 +18,7 @@ namespace DevExpress.XtraPrinting
     public enum VerticalContentSplitting { Exact, Smart }
 
     public class PrintingSystem : Component { }
+    public class VisualBrick { public Color BackColor { get; set; } }
 
     /// <summary>Up to three texts: left, centre and right of the page's band.</summary>
     public class PageArea
@@ -41,7 +42,10 @@ namespace DevExpress.XtraPrinting
         public bool Landscape { get; set; }
         public VerticalContentSplitting VerticalContentSplitting { get; set; }
 
-        /// <summary>Opens a preview of the grid's visible columns and rows, page by page.</summary>
+        public void ShowPreview() { ShowPreview(UserLookAndFeel.Default); }
+
+        /// <summary>Opens a preview of the grid's visible columns and rows, page by page; any
+        /// other control is printed as its picture, shrunk to the page.</summary>
         public void ShowPreview(UserLookAndFeel lookAndFeel)
         {
             var grid = Component as GridControl;
@@ -80,6 +84,16 @@ namespace DevExpress.XtraPrinting
                         };
                         linia(c => c.Naglowek, true);
                         for (int n = 0; n < naStronie && wiersz < view.RowCount; n++, wiersz++) { int w0 = wiersz; linia(c => view.TekstKomorki(w0, c), false); }
+                    }
+                    else if (Component is Control)
+                    {
+                        var c = (Control)Component;
+                        using (var bmp = new Bitmap(Math.Max(1, c.Width), Math.Max(1, c.Height)))
+                        {
+                            c.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
+                            float sk = Math.Min(1f, Math.Min(r.Width / (float)bmp.Width, r.Height / (float)bmp.Height));
+                            g.DrawImage(bmp, r.Left, r.Top, bmp.Width * sk, bmp.Height * sk);
+                        }
                     }
                     e.HasMorePages = strona < stron;
                 }

@@ -23,14 +23,14 @@ namespace Kontrolki.ChartGrid.Enums
         /// wyswietlajace sie w kontrolce ChartGrid - jako "przesuwajacy" w gore
         /// sie komentarz
         /// </summary>
-        MoveUp,
+        MovingUp,
 
         /// <summary>
         /// Wyswietlanie kazdego komentu zaznaczonego - jako zaznaczonego zasobu 
         /// wyswietlajace sie w kontrolce ChartGrid - jako "przesuwajacy" w dol 
         /// sie komentarz
         /// </summary>
-        MoveDown,
+        MovingDown,
 
         /// <summary>
         /// Wyswietlanie kazdego komentu zaznaczonego - jako zaznaczonego zasobu 
