@@ -45,13 +45,16 @@ namespace Kontrolki
         /// <summary>
         /// A modal dialog that is hidden stops being the active form. Where the windowing system
         /// never activated it (Mono without a window manager), Deactivate is raised here, as the
-        /// dialogs read their result in Deactivate.
+        /// dialogs read their result in Deactivate. Hidden with no result, it ends as Cancel, as
+        /// in .NET (Mono would leave its owner disabled).
         /// </summary>
         protected override void OnVisibleChanged(System.EventArgs e)
         {
             base.OnVisibleChanged(e);
             if (!Visible && Modal && !m_bAktywna)
                 OnDeactivate(e);
+            if (!Visible && Modal && DialogResult == DialogResult.None)
+                DialogResult = DialogResult.Cancel;
         }
 
         protected override void OnKeyDown(KeyEventArgs e)

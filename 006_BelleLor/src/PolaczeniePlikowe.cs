@@ -492,16 +492,16 @@ namespace BelleLor
         private string mPodajNazweTabeli(string plik)
         {
             // Strips the "_in.xml" suffix and a four-character prefix. SLO_ and TRA_ have the same
-            // length, so one Substring covers both, e.g. "SLO_Kraje_in.xml" gives "Kraje". An
-            // "_out" file keeps "_out.xml" in its name.
-            return Path.GetFileName(plik).Replace(KODPLIKUWEJSCIOWEGO + ROZSZERZENIE, "").Substring(PREFIKSTABELISLOWNIKOWEJ.Length);
+            // length, so one Substring covers both, e.g. "SLO_Kraje_in.xml" gives "Kraje"; an
+            // "_out.xml" suffix is stripped the same way.
+            return Path.GetFileName(plik).Replace(KODPLIKUWEJSCIOWEGO + ROZSZERZENIE, "").Replace(KODPLIKUWYJSCIOWEGO + ROZSZERZENIE, "").Substring(PREFIKSTABELISLOWNIKOWEJ.Length);
         }
 
         private bool mCzyTypyZgodne(string typ, string typSQL)
         {
             // The comparison ignores case. Any "char" SQL type matches string, and other pairs
             // must match exactly or be one of the listed mappings. The type names come from
-            // Type.Name, e.g. "Int32" or "String".
+            // Type.Name, e.g. "Int32" or "String"; the SQL names from type_name, e.g. "int".
             typ = typ.ToLower();
             typSQL = typSQL.ToLower();
             if (typ == "string" &&
@@ -511,13 +511,13 @@ namespace BelleLor
                 return true;
             if (typ == "byte" && typSQL == "tinyint")
                 return true;
-            if (typ == "short" && typSQL == "smallint")
+            if (typ == "int16" && typSQL == "smallint")
                 return true;
-            if (typ == "int" && typSQL == "int")
+            if (typ == "int32" && typSQL == "int")
                 return true;
-            if (typ == "bigint" && typSQL == "long")
+            if (typ == "int64" && typSQL == "bigint")
                 return true;
-            if (typ == "bool" && typSQL == "bit")
+            if (typ == "boolean" && typSQL == "bit")
                 return true;
 
             return false;

@@ -465,7 +465,9 @@ namespace BelleLor
       // BLOB columns are detected from the remote schema. This applies whichever side is the
       // source.
       bool bCzyBlob = false;
-      Tabela struktura = m_serwerZdalny.StrukturaBazy[tabela.TAM_TabelaNazwa];
+      Tabela struktura;
+      // An exchange folder knows a table only once a file of it lies there; the local one is used then.
+      if (!m_serwerZdalny.StrukturaBazy.TryGetValue(tabela.TAM_TabelaNazwa, out struktura)) struktura = m_serwerLokalny.StrukturaBazy[tabela.TAM_TabelaNazwa];
       foreach (KeyValuePair<string, KolumnaTabeli> kolumna in struktura.Kolumny)
       {
         KolumnaTabeli k = kolumna.Value;

@@ -71,7 +71,7 @@ namespace KontrolkiPrzyklad
             gbKlawiatura.Controls.Add(kbnKlawiatura);
 
             PanPanel panPrzyciski = new PanPanel { Location = new Point(380, 250), Size = new Size(370, 110) };
-            BtnButton[] przyciski = { btnGetText, btnGetValue, btnLista, btnKlawiatura, btnKlawiaturaNumeryczna, ddWyczysc };
+            Control[] przyciski = { btnGetText, btnGetValue, btnLista, btnKlawiatura, btnKlawiaturaNumeryczna, ddWyczysc };
             for (int i = 0; i < przyciski.Length; i++)
             {
                 przyciski[i].Location = new Point(5 + (i % 2) * 182, 5 + (i / 2) * 34);
@@ -168,7 +168,7 @@ namespace KontrolkiPrzyklad
             Automat.Dialog(btnLista.PerformClick, d => Automat.Nacisnij(d, "Zielony"));
             Automat.Dialog(btnKlawiatura.PerformClick, d =>
             {
-                foreach (string n in new[] { "btnO", "btnK", "btnEnter" }) Automat.Nacisnij(d, n);
+                foreach (string n in new[] { "btnSpacja", "btnI", "btnSpacja", "btnP", "btnS", "btnA", "btnEnter" }) Automat.Nacisnij(d, n);
             });
             Automat.Dialog(btnKlawiaturaNumeryczna.PerformClick, d =>
             {

@@ -18,11 +18,11 @@ namespace KontrolkiPrzyklad
     /// Kontrolki's grids over tables made here: goods in a NotifyGrid driven by KontrolerTowarow
     /// (a category lookup column, a price that may not go below zero, a delete button column, the
     /// "%" filter row), the same table in a read-only DgDataGrid, and a currency GridLookUpEditLista
-    /// that searches inside its texts. Edits, refusals, deletions and choices go to stdout. With
-    /// auto it sets the price of "Herbata" to 9.99, tries -1 for "Czekolada" (refused), searches
-    /// the currencies for "eu", picks the first one, prints the table and closes.
+    /// that searches inside its texts. Edits, refusals, deletions and choices go to stdout. Auto
+    /// sets the price of "Herbata" to 9.99, tries -1 for "Czekolada" (refused), types "ro" into
+    /// the currency list, picks the first row found and prints the table.
     /// </summary>
-    public class OknoGridow : Form
+    public class OknoGridow : Form, IOknoPrzykladu
     {
         readonly DataTable m_towary = Tabela("Towary", "ID:int Nazwa KAT_ID:int Cena:decimal",
             "1 Kawa 1 12.50", "2 Herbata 1 8.00", "3 Czekolada 2 6.20", "4 Sok 3 4.90");
@@ -32,13 +32,13 @@ namespace KontrolkiPrzyklad
             "1 PLN Złoty", "2 EUR Euro", "3 USD Dolar_amerykański", "4 SEK Korona_szwedzka");
         readonly GridControl m_siatka = new GridControl { Dock = DockStyle.Fill };
         readonly NotifyGrid m_widok = new NotifyGrid();
-        readonly DgDataGrid m_tabela = new DgDataGrid { Dock = DockStyle.Bottom, Height = 150 };
+        readonly DgDataGrid m_tabela = new DgDataGrid { Dock = DockStyle.Bottom, Height = 200 };
         readonly GridLookUpEditLista m_waluta = new GridLookUpEditLista { Left = 80, Top = 8, Width = 250, PozwalUsunacWybor = true };
 
-        public OknoGridow(bool auto)
+        public OknoGridow()
         {
             Text = "Gridy Kontrolek";
-            Size = new Size(760, 520);
+            Size = new Size(760, 560);
             var kontroler = new KontrolerTowarow(new BindingSource(m_towary, null), m_widok, new BindingSource(m_kategorie, null));
             kontroler.RowValueChanging += (s, e) => Console.WriteLine("RowValueChanging: {0}, wiersz {1}", e.SourceColumnName, e.RowHandle);
             kontroler.RowValueChanged += (s, e) => Console.WriteLine("RowValueChanged: {0}, wiersz {1} = {2}", e.SourceColumnName, e.RowHandle,
@@ -58,7 +58,6 @@ namespace KontrolkiPrzyklad
             Controls.Add(m_siatka);
             Controls.Add(m_tabela);
             Controls.Add(gora);
-            if (auto) Shown += (s, e) => Automat();
         }
 
         /// <summary>A table from "name:type" columns and rows of space-separated values ('_' is a space).</summary>
@@ -84,42 +83,22 @@ namespace KontrolkiPrzyklad
             if (m_widok.ActiveEditor != null) { Console.WriteLine("Edytor został w wierszu {0}: wartość odrzucona", wiersz); m_widok.HideEditor(); }
         }
 
-        void Automat()
+        public void Auto()
         {
-            var czas = new Timer { Interval = 500 };
-            int krok = 0;
-            czas.Tick += (s, e) =>
-            {
-                switch (krok++)
-                {
-                    case 1: WpiszCene(1, 9.99m); break;
-                    case 2: WpiszCene(2, -1m); break;
-                    case 3:
-                        m_waluta.Focus();
-                        m_waluta.AutoSearchText = "eu";
-                        m_waluta.ShowPopup();
-                        Console.WriteLine("Szukanie \"eu\" w walutach: {0}", string.Join(", ", Enumerable.Range(0, m_waluta.Properties.View.RowCount)
-                            .Select(h => m_waluta.Properties.View.GetRowCellValue(h, "WAL_Nazwa"))));
-                        break;
-                    case 10:
-                        m_waluta.EditValue = m_waluta.Properties.View.GetRowCellValue(0, "WAL_ID");
-                        m_waluta.ClosePopup();
-                        break;
-                    case 11:
-                        czas.Stop();
-                        foreach (DataRow r in m_towary.Rows)
-                            Console.WriteLine("Towar {0} {1,-10} kategoria {2} cena {3:0.00} ({4})", r["ID"], r["Nazwa"], r["KAT_ID"], r["Cena"], r.RowState);
-                        Close();
-                        break;
-                }
-            };
-            czas.Start();
-        }
-
-        public static int Uruchom(bool auto)
-        {
-            Application.Run(new OknoGridow(auto));
-            return 0;
+            WpiszCene(1, 9.99m);
+            WpiszCene(2, -1m);
+            m_waluta.Focus();
+            m_waluta.MaskBox.SelectedText = "ro";
+            if (!m_waluta.IsPopupOpen) m_waluta.ShowPopup();
+            Application.DoEvents();
+            var lista = m_waluta.Properties.View;
+            Console.WriteLine("Szukanie \"ro\" w walutach: {0}", string.Join(", ", Enumerable.Range(0, lista.RowCount).Select(h => lista.GetRowCellValue(h, "WAL_Nazwa"))));
+            m_waluta.EditValue = lista.GetRowCellValue(0, "WAL_ID");
+            m_waluta.ClosePopup();
+            foreach (DataRow r in m_towary.Rows)
+                Console.WriteLine("Towar {0} {1,-10} kategoria {2} cena {3:0.00} ({4})", r["ID"], r["Nazwa"], r["KAT_ID"], r["Cena"], r.RowState);
+            if ((decimal)m_towary.Rows[1]["Cena"] != 9.99m || (decimal)m_towary.Rows[2]["Cena"] != 6.20m || !Equals(m_waluta.EditValue, 2))
+                throw new InvalidOperationException("gridy nie przyjęły edycji tak, jak powinny");
         }
     }
 

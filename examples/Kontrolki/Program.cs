@@ -11,9 +11,10 @@ namespace KontrolkiPrzyklad
     }
 
     /// <summary>
-    /// KontrolkiPrzyklad [--auto]
+    /// KontrolkiPrzyklad [--auto] [--chartgrid]
     /// Shows the windows listed in Okna. --auto opens each window, fills every dialog it opens
     /// through the dialog's own controls, prints what came back and exits (1 on an error).
+    /// --chartgrid shows the ChartGrid window instead (with --auto it books by itself).
     /// </summary>
     static class Program
     {
@@ -21,6 +22,7 @@ namespace KontrolkiPrzyklad
         static readonly Func<Form>[] Okna =
         {
             () => new OknoEdytorow(),
+            () => new OknoGridow(),
         };
 
         [STAThread]
@@ -29,6 +31,8 @@ namespace KontrolkiPrzyklad
             Kontrolki.NapisyKontrolek.Ustaw(new Narzedzia.Tlumacz());
             Kontrolki.ParametryKontrolek.Ustaw(new Narzedzia.PobieraczParametrow());
             Application.EnableVisualStyles();
+            if (args.Contains("--chartgrid"))
+                return OknoChartGrid.Uruchom(args.Contains("--auto"));
 
             if (!args.Contains("--auto"))
             {

@@ -108,6 +108,69 @@ namespace Tests.MelleRa
             }
         }
 
+        private static void UruchomZPliku(string plik)
+        {
+            TorroVexPlik konfiguracja = new TorroVexPlik(plik);
+            Assert.True(konfiguracja.CzytajKonfiguracje());
+            Uruchom(konfiguracja, "-I", "-O");
+        }
+
+        [Fact]
+        public void KatalogWymiany_WierszeDoCentraliIStatusZPowrotem()
+        {
+            string katalog = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            int port = global::SqlServer.Serwer.Start(Path.Combine(katalog, "sql"));
+            try
+            {
+                foreach (string baza in new[] { "LOK", "CEN" })
+                {
+                    Sql(port, "master", "CREATE DATABASE " + baza);
+                    Sql(port, baza, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BelleLor.sql")));
+                    Sql(port, baza, "CREATE TABLE DSD_Dokumenty (DSD_ID int NOT NULL PRIMARY KEY, DSD_Kwota decimal(10,2) NULL, DSD_Zwrot bit NULL); " +
+                        "INSERT INTO TAM_TabeleMigracji (TAM_TabelaNazwa, TAM_CzyTabelaTransakcyjna) VALUES ('DSD_Dokumenty', 1)");
+                }
+                Sql(port, "LOK", "INSERT INTO DSD_Dokumenty VALUES (1, 10.5, 0); INSERT INTO DSD_Dokumenty VALUES (2, 20, 1)");
+
+                // Each station has its own settings file. The local station writes into its folder
+                // LOK_0001; the central station names the folder and the station it reads.
+                TorroVexPlik lokal = new TorroVexPlik(Path.Combine(katalog, "lokal.dat"));
+                lokal.SerwerLokalny = Serwer(port, "LOK", EnumTypStanowiska.Lokal, 1);
+                lokal.WysylajDaneTransakcyjne = true;
+                lokal.SerwerWysylajDaneTransakcyjne = new KonfiguracjaSerwera { RodzajInterfejsu = EnumRodzajInterfejsu.Plikowy, KatalogWymiany = Path.Combine(katalog, "LOK_0001"), SprawdzajZgodnoscBaz = true };
+                TorroVexPlik centrala = new TorroVexPlik(Path.Combine(katalog, "centrala.dat"));
+                centrala.SerwerLokalny = Serwer(port, "CEN", EnumTypStanowiska.Centrala, 0);
+                centrala.WysylajDaneSlownikowe = true;
+                centrala.SerweryWysylajDaneSlownikowe.Add(new KonfiguracjaSerwera { RodzajInterfejsu = EnumRodzajInterfejsu.Plikowy, KatalogWymiany = katalog, TypStanowiska = EnumTypStanowiska.Lokal, NrStanowiska = 1, SprawdzajZgodnoscBaz = true });
+                Assert.True(lokal.ZapiszKonfiguracjeDoPliku() && centrala.ZapiszKonfiguracjeDoPliku());
+
+                UruchomZPliku(Path.Combine(katalog, "lokal.dat"));
+                Assert.Equal(new[] { "1|6", "2|6" }, Wiersze(port, "LOK", "SELECT KST_ID, KST_Status FROM KST_KomunikacjaStatusy ORDER BY KST_ID"));
+                UruchomZPliku(Path.Combine(katalog, "centrala.dat"));
+                Assert.Equal(new[] { "1|10.50|False", "2|20.00|True" }, Wiersze(port, "CEN", "SELECT * FROM DSD_Dokumenty ORDER BY DSD_ID"));
+                UruchomZPliku(Path.Combine(katalog, "lokal.dat"));
+                Assert.Equal(new[] { "1|1", "2|1" }, Wiersze(port, "LOK", "SELECT KST_ID, KST_Status FROM KST_KomunikacjaStatusy ORDER BY KST_ID"));
+                Assert.Empty(Directory.GetFiles(katalog, "*.xml", SearchOption.AllDirectories));
+            }
+            finally
+            {
+                global::SqlServer.Serwer.Stop(port);
+                Directory.Delete(katalog, true);
+            }
+        }
+
+        [Fact]
+        public void KatalogWymiany_FolderWedlugStanowiska()
+        {
+            string katalog = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            foreach (KonfiguracjaSerwera stanowisko in new[] { Serwer(1, "A", EnumTypStanowiska.Lokal, 7), Serwer(1, "B", EnumTypStanowiska.StanowiskoSprzedazy, 12), Serwer(1, "C", EnumTypStanowiska.Centrala, 3) })
+            {
+                stanowisko.KatalogWymiany = katalog;
+                new PolaczeniePlikowe(stanowisko).OdczytajStruktureBazy();
+            }
+            Assert.Equal(new[] { "LOK_0007", "STA_0012" }, Directory.GetDirectories(katalog).Select(Path.GetFileName).OrderBy(n => n).ToArray());
+            Directory.Delete(katalog, true);
+        }
+
         [Fact]
         public void OpcjeRLiRS_OdblokowujaTylkoWskazaneCele()
         {
@@ -135,9 +198,11 @@ namespace Tests.MelleRa
         {
             string plik = Path.GetTempFileName();
             File.Delete(plik);
-            Assert.False(new TorroVexPlik(plik).CzytajKonfiguracje());
+            TorroVexPlik konfiguracja = new TorroVexPlik(plik);
+            Assert.False(konfiguracja.CzytajKonfiguracje());
 
-            Assert.True(new TorroVexPlik(plik).mbZapiszWPliku(Encoding.Unicode.GetBytes("Test: Test; TypStanowiska: x; ")));
+            // Saving first sets the file's key, so the bad text is stored as the program stores it.
+            Assert.True(konfiguracja.ZapiszKonfiguracjeDoPliku() && konfiguracja.mbZapiszWPliku(Encoding.Unicode.GetBytes("Test: Test; TypStanowiska: x; ")));
             Assert.False(new TorroVexPlik(plik).CzytajKonfiguracje());
             File.Delete(plik);
         }

@@ -8,9 +8,11 @@ using Xunit;
 
 namespace Tests.Narzedzia
 {
-    public class FrmOpcjeSerweraTests
+    public class FrmOpcjeSerweraTests : IDisposable
     {
-        private static readonly string m_strSerwer = UtworzBaze();
+        private readonly string m_strSerwer = UtworzBaze();
+
+        public void Dispose() => SqlServer.Serwer.Stop(int.Parse(m_strSerwer.Split(',')[1]));
 
         /// <summary>
         /// A database with the stations 1 and 3 on the SQL Server stand-in.
@@ -40,7 +42,7 @@ INSERT INTO STA_Stanowiska VALUES (2, 1, 3, N'Kasa');", pol).ExecuteNonQuery();
         /// <summary>
         /// Opens the dialog with the station number, presses OK and closes any message it shows.
         /// </summary>
-        private static DialogResult Zatwierdz(int p_iNrStanowiska)
+        private DialogResult Zatwierdz(int p_iNrStanowiska)
         {
             Srodowisko.Ustaw();
             using (FrmOpcjeSerwera frm = new FrmOpcjeSerwera())

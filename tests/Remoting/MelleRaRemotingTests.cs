@@ -48,9 +48,6 @@ namespace Tests.Remoting
                 while (manager.CzyPracuje())
                     Thread.Sleep(100);
 
-                DataTable kst = new DataTable();
-                new System.Data.SqlClient.SqlDataAdapter("SELECT * FROM KST_KomunikacjaStatusy", "Data Source=127.0.0.1," + m_serwis.PortSQL + ";Initial Catalog=MelleCEN;User ID=sa;Password=x").Fill(kst);
-                foreach (DataRow r in kst.Rows) Console.Error.WriteLine("KST: " + string.Join("|", r.ItemArray));
                 DataTable wynik = SQLRemotingUser.ZapytanieSQL("SELECT DSD_ID, DSD_Kwota FROM DSD_Dokumenty ORDER BY DSD_ID", "T").Tables["T"];
                 Assert.Equal(2, wynik.Rows.Count);
                 Assert.Equal(20m, wynik.Rows[1]["DSD_Kwota"]);

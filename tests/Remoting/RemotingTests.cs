@@ -74,7 +74,9 @@ namespace Tests.Remoting
         {
             try { Process.GetProcessById(int.Parse(File.ReadAllText(m_strBlokada).Trim())).Kill(); }
             catch (Exception) { }
+            System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(System.Runtime.Remoting.Channels.ChannelServices.GetChannel("KanalKlient"));
             global::SqlServer.Serwer.Stop(PortSQL);
+            Directory.Delete(Katalog, true);
         }
     }
 

@@ -274,9 +274,7 @@ namespace DevExpress.XtraEditors
     /// <summary>A text editor with the buttons of Properties.Buttons beside its box.</summary>
     public class ButtonEdit : TextEdit
     {
-        readonly FlowLayoutPanel m_buttons = new FlowLayoutPanel { Dock = DockStyle.Right, AutoSize = true, WrapContents = false, Margin = Padding.Empty, Padding = Padding.Empty };
-
-        public ButtonEdit() { Controls.Add(m_buttons); m_buttons.SendToBack(); }
+        readonly System.Collections.Generic.List<Button> m_buttons = new System.Collections.Generic.List<Button>();
 
         public override string EditorTypeName { get { return "ButtonEdit"; } }
         public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
@@ -287,16 +285,18 @@ namespace DevExpress.XtraEditors
         protected internal override void OnPropertiesChanged()
         {
             base.OnPropertiesChanged();
-            m_buttons.Controls.Clear();
+            foreach (var old in m_buttons) { Controls.Remove(old); old.Dispose(); }
+            m_buttons.Clear();
             foreach (EditorButton b in Properties.Buttons)
             {
                 if (!b.Visible) continue;
-                var btn = new Button { Text = b.Image != null ? "" : Napis(b), Image = b.Image, Enabled = b.Enabled, Width = b.Width > 0 ? b.Width : 18, Height = Math.Max(16, Height - Padding.Vertical), Margin = Padding.Empty, TabStop = false, FlatStyle = FlatStyle.Flat, Tag = b, Font = new Font(FontFamily.GenericSansSerif, 7f) };
+                var btn = new Button { Text = b.Image != null ? "" : Napis(b), Image = b.Image, Enabled = b.Enabled, Dock = DockStyle.Right, Width = b.Width > 0 ? b.Width : 18, Margin = Padding.Empty, TabStop = false, FlatStyle = FlatStyle.Flat, Tag = b, Font = new Font(FontFamily.GenericSansSerif, 7f) };
                 btn.FlatAppearance.BorderSize = 0;
                 EditorButton eb = b;
                 btn.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left && Enabled) OnButtonPressed(eb); };
                 btn.Click += (s, e) => { if (Enabled) OnClickButton(new EditorButtonObjectInfoArgs(eb)); };
-                m_buttons.Controls.Add(btn);
+                m_buttons.Add(btn);
+                Controls.Add(btn);
             }
         }
 

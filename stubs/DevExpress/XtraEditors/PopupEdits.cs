@@ -37,6 +37,7 @@ namespace DevExpress.XtraEditors
         /// <summary>Opens the drop-down with the control of CreatePopupControl under the editor.</summary>
         protected virtual void DoShowPopup()
         {
+            if (m_popup != null) m_popup.Dispose();
             Control c = CreatePopupControl();
             if (c == null) return;
             Size min = Properties.PopupFormMinSize, size = Properties.PopupFormSize;
@@ -55,6 +56,9 @@ namespace DevExpress.XtraEditors
         protected virtual Control CreatePopupControl() { return null; }
 
         public void ClosePopup() { if (m_popup != null) m_popup.Close(); }
+
+        /// <summary>The drop-down goes with the editor (Mono's finalizer of an undisposed one fails at exit).</summary>
+        protected override void Dispose(bool disposing) { if (disposing && m_popup != null) m_popup.Dispose(); base.Dispose(disposing); }
 
         /// <summary>Closes the popup and takes the value chosen in it.</summary>
         protected void Wybierz(object value) { ClosePopup(); EditValue = value; MaskBox.SelectAll(); }
@@ -87,6 +91,7 @@ namespace DevExpress.XtraEditors
         {
             var lb = new ListBox { IntegralHeight = false, BorderStyle = BorderStyle.FixedSingle };
             foreach (var i in items) lb.Items.Add(napis(i));
+            Properties.AppearanceDropDown.Zastosuj(lb);
             lb.Height = Math.Min(Math.Max(items.Count, 1), 10) * lb.ItemHeight + 4;
             if (selected >= 0 && selected < items.Count) lb.SelectedIndex = selected;
             Action wybierz = () => { if (lb.SelectedIndex >= 0) Wybierz(items[lb.SelectedIndex]); };

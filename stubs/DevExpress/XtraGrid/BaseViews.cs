@@ -279,7 +279,7 @@ namespace DevExpress.XtraGrid.Views.Base
             return e.Value;
         }
 
-        public object GetRow(int rowHandle) { return rowHandle >= 0 && rowHandle < m_wiersze.Count ? m_lista[m_wiersze[rowHandle]] : null; }
+        public object GetRow(int rowHandle) { return m_lista != null && rowHandle >= 0 && rowHandle < m_wiersze.Count && m_wiersze[rowHandle] < m_lista.Count ? m_lista[m_wiersze[rowHandle]] : null; }
 
         public DataRow GetDataRow(int rowHandle)
         {

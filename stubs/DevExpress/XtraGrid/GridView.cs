@@ -338,7 +338,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             else
             {
-                bool liczba = v != null && (v is decimal || v is double || v is float || v is int || v is long || v is short);
+                bool liczba = !(c.ColumnEdit is RepositoryItemLookUpEditBase) && (v is decimal || v is double || v is float || v is int || v is long || v is short);
                 TextRenderer.DrawText(g, tekst, font, Rectangle.Inflate(rc, -3, 0), SystemColors.WindowText, Format(liczba ? HorzAlignment.Far : HorzAlignment.Near, VertAlignment.Center, false));
             }
         }
