@@ -10,7 +10,6 @@ namespace Kontrolki
     public class FrmForm : Form
     {
         private string m_strWskaznikHelpa = "";
-        private bool m_bAktywna;
 
         public FrmForm()
         {
@@ -30,29 +29,13 @@ namespace Kontrolki
             get { return null; }
         }
 
-        protected override void OnActivated(System.EventArgs e)
-        {
-            m_bAktywna = true;
-            base.OnActivated(e);
-        }
-
-        protected override void OnDeactivate(System.EventArgs e)
-        {
-            m_bAktywna = false;
-            base.OnDeactivate(e);
-        }
-
         /// <summary>
-        /// A modal dialog that is hidden stops being the active form. Where the windowing system
-        /// never activated it (Mono without a window manager), Deactivate is raised here, as the
-        /// dialogs read their result in Deactivate. Hidden with no result, it ends as Cancel, as
-        /// in .NET (Mono would leave its owner disabled).
+        /// A modal dialog hidden with no result ends as Cancel, as in .NET (Mono would leave its
+        /// owner disabled).
         /// </summary>
         protected override void OnVisibleChanged(System.EventArgs e)
         {
             base.OnVisibleChanged(e);
-            if (!Visible && Modal && !m_bAktywna)
-                OnDeactivate(e);
             if (!Visible && Modal && DialogResult == DialogResult.None)
                 DialogResult = DialogResult.Cancel;
         }

@@ -144,10 +144,8 @@ namespace Kontrolki
                 m_kontrolka.Focus();
             // SendKeys reads + ^ % ~ ( ) { } [ ] as codes rather than characters, so callers must
             // wrap such characters in braces first; every other string is typed as given into
-            // whichever control holds focus at that moment. A text box target is typed into
-            // directly (WpisywanieZnakow), which also works where SendKeys reaches no window.
-            if (!WpisywanieZnakow.Wpisz(m_kontrolka, strZnak))
-                SendKeys.Send(strZnak);
+            // whichever control holds focus at that moment.
+            SendKeys.Send(strZnak);
             //ewentualnie po otypowaniu zmienic tryb na zwykly jakby ktos wgandzil shifta
             if (m_enumTrybKlawiatury == EnumTrybKlawiatury.Szwedzki_Shift)
             {

@@ -102,19 +102,13 @@ namespace Kontrolki
             Wpisz(btn.Tag as string ?? btn.Text);
         }
 
-        /// <summary>
-        /// Types into the active control at its caret; a control that is no text box gets the
-        /// keys through SendKeys.
-        /// </summary>
+        /// <summary>Types into the active control: it gets focus and the keys through SendKeys.</summary>
         public void Wpisz(string p_strZnak)
         {
             if (m_kontrolka == null)
                 return;
-            if (!WpisywanieZnakow.Wpisz(m_kontrolka, p_strZnak))
-            {
-                m_kontrolka.Focus();
-                SendKeys.Send(p_strZnak);
-            }
+            m_kontrolka.Focus();
+            SendKeys.Send(p_strZnak);
         }
     }
 }

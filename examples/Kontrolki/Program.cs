@@ -28,6 +28,12 @@ namespace KontrolkiPrzyklad
         [STAThread]
         static int Main(string[] args)
         {
+            using (new AktywneOkno())
+                return Uruchom(args);
+        }
+
+        static int Uruchom(string[] args)
+        {
             Kontrolki.NapisyKontrolek.Ustaw(new Narzedzia.Tlumacz());
             Kontrolki.ParametryKontrolek.Ustaw(new Narzedzia.PobieraczParametrow());
             Application.EnableVisualStyles();
@@ -120,12 +126,14 @@ namespace KontrolkiPrzyklad
             return null;
         }
 
-        /// <summary>Clicks the button with the given caption (or name).</summary>
+        /// <summary>Clicks the button with the given caption (or name); what the click sent (keys) is
+        /// handled before the next click, as between a user's clicks.</summary>
         public static void Nacisnij(Control c, string tekst)
         {
             Button b = Znajdz<Button>(c, x => x.Text == tekst || x.Name == tekst);
             if (b == null) throw new InvalidOperationException("brak przycisku " + tekst);
             ((IButtonControl)b).PerformClick();
+            Application.DoEvents();
         }
 
         /// <summary>Types text into an editor as the keyboard would (at the caret, replacing the selection).</summary>

@@ -20,8 +20,9 @@ namespace Tests.Kontrolki
             return null;
         }
 
-        /// <summary>Shows the dialog modally and acts on it once it is up. An action that fails,
-        /// or a dialog still open after 10 s, closes the dialog and fails the test.</summary>
+        /// <summary>Shows the dialog modally, as the active window (AktywneOkno stands in for the window
+        /// manager), and acts on it once it is up. An action that fails, or a dialog still open
+        /// after 10 s, closes the dialog and fails the test.</summary>
         static DialogResult Pokaz(Form f, Action akcja)
         {
             Exception blad = null;
@@ -36,14 +37,23 @@ namespace Tests.Kontrolki
             f.Shown += (s, e) => { t.Start(); limit.Start(); };
             try
             {
-                var wynik = f.ShowDialog();
+                DialogResult wynik;
+                using (new KontrolkiPrzyklad.AktywneOkno())
+                    wynik = f.ShowDialog();
                 if (blad != null) throw new InvalidOperationException("dialog action failed", blad);
                 return wynik;
             }
             finally { t.Dispose(); limit.Dispose(); }
         }
 
-        static void Nacisnij(Control c, string tekst) => Znajdz<BtnButton>(c, b => b.Text == tekst).PerformClick();
+        /// <summary>Clicks a button; the keys it sent are handled before the next click, as between a user's clicks.</summary>
+        static void Nacisnij(Control c, Func<BtnButton, bool> warunek)
+        {
+            Znajdz(c, warunek).PerformClick();
+            Application.DoEvents();
+        }
+
+        static void Nacisnij(Control c, string tekst) => Nacisnij(c, b => b.Text == tekst);
 
         [Fact]
         public void FrmGetText_ZwracaWpisanyTekst()
@@ -84,8 +94,7 @@ namespace Tests.Kontrolki
                 var wynik = Pokaz(f, () =>
                 {
                     var kb = Znajdz<KbKlawiatura>(f);
-                    foreach (var n in new[] { "btnBkspc", "btnA", "btnL", "btnA" }) Znajdz<BtnButton>(kb, b => b.Name == n).PerformClick();
-                    Znajdz<BtnButton>(kb, b => b.Name == "btnEnter").PerformClick();
+                    foreach (var n in new[] { "btnBkspc", "btnA", "btnL", "btnA", "btnEnter" }) Nacisnij(kb, b => b.Name == n);
                 });
                 Assert.Equal(DialogResult.OK, wynik);
                 Assert.Equal("ala", f._WynikZKlawiatury);
