@@ -310,9 +310,8 @@ namespace TorroVex
                 if (this.m_strConnectionString.Length == 0)
                 {
                       // The application name is taken from the entry assembly, so the connection
-                      // shows up on the SQL server under the name of the running program; a host
-                      // without one (another AppDomain, e.g. a test runner) gives TorroVex's name.
-                      this.m_strConnectionString = String.Format("server={0};uid={1};pwd={2};database={3};pooling=true;Application Name={4};", this.Serwer, this.Uzytkownik, this.Haslo, this.BazaDanych, (System.Reflection.Assembly.GetEntryAssembly() ?? typeof(KonfiguracjaSerwera).Assembly).GetName().Name);
+                      // shows up on the SQL server under the name of the running program.
+                      this.m_strConnectionString = String.Format("server={0};uid={1};pwd={2};database={3};pooling=true;Application Name={4};", this.Serwer, this.Uzytkownik, this.Haslo, this.BazaDanych, System.Reflection.Assembly.GetEntryAssembly().GetName().Name);
                 }
                 return m_strConnectionString;
             }

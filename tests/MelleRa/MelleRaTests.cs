@@ -62,7 +62,7 @@ namespace Tests.MelleRa
             int port = global::SqlServer.Serwer.Start(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
             try
             {
-                string schemat = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BelleLor.sql"));
+                string schemat = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(MelleRaTests).Assembly.Location), "BelleLor.sql"));
                 foreach (string baza in new[] { "LOK", "CEN", "SL1", "SL2" })
                 {
                     Sql(port, "master", "CREATE DATABASE " + baza);
@@ -125,7 +125,7 @@ namespace Tests.MelleRa
                 foreach (string baza in new[] { "LOK", "CEN" })
                 {
                     Sql(port, "master", "CREATE DATABASE " + baza);
-                    Sql(port, baza, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BelleLor.sql")));
+                    Sql(port, baza, File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(MelleRaTests).Assembly.Location), "BelleLor.sql")));
                     Sql(port, baza, "CREATE TABLE DSD_Dokumenty (DSD_ID int NOT NULL PRIMARY KEY, DSD_Kwota decimal(10,2) NULL, DSD_Zwrot bit NULL); " +
                         "INSERT INTO TAM_TabeleMigracji (TAM_TabelaNazwa, TAM_CzyTabelaTransakcyjna) VALUES ('DSD_Dokumenty', 1)");
                 }

@@ -23,7 +23,7 @@ namespace Tests.Remoting
         [Fact]
         public void MelleRa_TransakcyjneDoZdalnejBazyPrzezSerwis()
         {
-            string strSchemat = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BelleLor.sql"));
+            string strSchemat = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(MelleRaRemotingTests).Assembly.Location), "BelleLor.sql"));
             foreach (string baza in new[] { "MelleLOK", "MelleCEN" })
             {
                 m_serwis.Wykonaj("master", "CREATE DATABASE " + baza);
