@@ -150,7 +150,7 @@ namespace BelleLor
                 foreach (DataRow rekord in m_dataSetWejsciowy.Tables[0].Rows)
                 {
                     
-                    // Only rows with no status or status Nowy are returned. Each row must also be
+                    // Only rows with no status or status Brak (new) are returned. Each row must also be
                     // addressed to the given target station and come from this connection's own
                     // station.
                     if (Convert.IsDBNull(rekord[Stale.KOMUNIKACJASTATUS]) || Convert.ToInt32(rekord[Stale.KOMUNIKACJASTATUS]) == ((int)EnumStatusWysylki.Brak))
