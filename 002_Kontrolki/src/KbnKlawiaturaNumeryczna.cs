@@ -64,28 +64,35 @@ namespace Kontrolki
         public bool Pokazywac00
         {
             get { return !m_ukryte.Contains(btn00); }
-            set { if (value) m_ukryte.Remove(btn00); else m_ukryte.Add(btn00); btn00.Visible = value; }
+            set { Pokazuj(btn00, value); }
         }
 
         [DefaultValue(true)]
         public bool PokazywacMinus
         {
             get { return !m_ukryte.Contains(btnMinus); }
-            set { if (value) m_ukryte.Remove(btnMinus); else m_ukryte.Add(btnMinus); btnMinus.Visible = value; }
+            set { Pokazuj(btnMinus, value); }
         }
 
         [DefaultValue(true)]
         public bool PokazywacPrzecinek
         {
             get { return !m_ukryte.Contains(btnPrzecinek); }
-            set { if (value) m_ukryte.Remove(btnPrzecinek); else m_ukryte.Add(btnPrzecinek); btnPrzecinek.Visible = value; }
+            set { Pokazuj(btnPrzecinek, value); }
         }
 
         [DefaultValue(true)]
         public bool PokazywacEnter
         {
             get { return !m_ukryte.Contains(btnEnter); }
-            set { if (value) m_ukryte.Remove(btnEnter); else m_ukryte.Add(btnEnter); btnEnter.Visible = value; }
+            set { Pokazuj(btnEnter, value); }
+        }
+
+        /// <summary>Shows or hides a key; hidden keys are remembered, as Visible also reads the parents.</summary>
+        private void Pokazuj(BtnButton p_btn, bool p_bPokazywac)
+        {
+            if (p_bPokazywac) m_ukryte.Remove(p_btn); else m_ukryte.Add(p_btn);
+            p_btn.Visible = p_bPokazywac;
         }
         #endregion
 

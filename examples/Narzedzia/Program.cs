@@ -15,7 +15,7 @@ namespace NarzedziaPrzyklad
     /// Without --serwer the SQL Server stand-in is started here, with a database Przyklad whose
     /// stations are 1 and 3. --auto fills the dialog by itself: first station 7 (refused), then 3.
     /// </summary>
-    static class Program
+    public static class Program
     {
         [STAThread]
         static int Main(string[] args)
@@ -124,7 +124,8 @@ namespace NarzedziaPrzyklad
             }
         }
 
-        static void UtworzBaze(string p_strSerwer)
+        /// <summary>The database Przyklad with the stations 1 and 3 (the tests use it too).</summary>
+        public static void UtworzBaze(string p_strSerwer)
         {
             using (SqlConnection pol = new SqlConnection("Server=" + p_strSerwer + ";UID=sa;PWD=;Database=master"))
             {
