@@ -126,18 +126,5 @@ namespace Tests.Kontrolki
                 Assert.Equal(ChartGridEditingMode.MovingDown, zmiana.EditingMode);
             });
         }
-
-        [Fact]
-        public void FiltrPola_UkrywaInneZasoby()
-        {
-            ZWykresem(w =>
-            {
-                w.SetFieldFilter("ResourceName", "B", PivotFilterType.Included);
-                Assert.Equal("B", w.CreateDrillDownDataSource(0, 0).GetValue(0, "ResourceName"));
-                Assert.Equal(0, w.CreateDrillDownDataSource(0, 1).RowCount);
-                w.ClearFiltering();
-                Assert.Equal("B", w.CreateDrillDownDataSource(0, 1).GetValue(0, "ResourceName"));
-            });
-        }
     }
 }

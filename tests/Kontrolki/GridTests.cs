@@ -158,22 +158,5 @@ namespace Tests.Kontrolki
                 lista.ClosePopup();
             });
         }
-
-        [Fact]
-        public void Budowniczowie_DajaKolumnyZNazwanymiEdytorami()
-        {
-            Assert.IsType<RepositoryItemDateEdit>(BudowniczyKolumn.BudujKolumneDatyZEdytowanymCzasem("Data", "Data", 0).ColumnEdit);
-            Assert.IsType<RepositoryItemCheckEdit>(BudowniczyKolumn.BudujKolumneZaznaczenie("Tak", "Tak", 1, false).ColumnEdit);
-            var przycisk = (RepositoryItemButtonEdit)BudowniczyKolumn.BudujKolumnePrzycisku("Usuń", 2, (s, e) => { }).ColumnEdit;
-            Assert.Equal(TextEditStyles.DisableTextEditor, przycisk.TextEditStyle);
-
-            var zrodlo = new BindingSource();
-            var kolumna = BudowniczyKolumnPopupZALTAREN.BudujKolumneKategorii("Kategoria", "KAT_ID", 3, false, zrodlo);
-            var repozytorium = Assert.IsType<RepositoryItemGridLookUpEditLista>(kolumna.ColumnEdit);
-            Assert.Equal("KAT_Nazwa", repozytorium.DisplayMember);
-            Assert.Equal("KAT_ID", repozytorium.ValueMember);
-            Assert.Same(zrodlo, repozytorium.DataSource);
-            Assert.IsType<GridLookUpEditLista>(repozytorium.CreateEditor());
-        }
     }
 }

@@ -28,7 +28,6 @@ namespace Tests.Narzedzia
         /// </summary>
         private DialogResult Zatwierdz(int p_iNrStanowiska)
         {
-            Srodowisko.Ustaw();
             using (FrmOpcjeSerwera frm = new FrmOpcjeSerwera())
             using (Timer timer = new Timer { Interval = 200 })
             {

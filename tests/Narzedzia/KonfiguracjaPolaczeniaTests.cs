@@ -10,7 +10,6 @@ namespace Tests.Narzedzia
         [Fact]
         public void ZapisanaKonfiguracja_OdczytanaZPliku()
         {
-            Srodowisko.Ustaw();
             KonfiguracjaPolaczenia.NrStanowiska = 3;
             KonfiguracjaPolaczenia.Serwer = "127.0.0.1,14330";
             KonfiguracjaPolaczenia.Uzytkownik = "kasjer";

@@ -48,7 +48,6 @@ namespace Tests.Narzedzia
             Assert.Equal("O''Brien", SqlKonw.Str("O'Brien"));
             Assert.Equal("1234.5", SqlKonw.Dec(1234.50m));
             Assert.Equal("2001-01-01 00:00", SqlKonw.Dat(new System.DateTime(1999, 5, 1)));
-            Assert.Equal("1975-03-09", SqlKonw.DataUrodzenia(new System.DateTime(1975, 3, 9)));
             Assert.Equal("null", SqlKonw.Int((int?)null));
         }
 

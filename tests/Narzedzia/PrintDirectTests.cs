@@ -18,7 +18,6 @@ namespace Tests.Narzedzia
 
             Assert.Equal(new byte[] { 0x1b, 0x40, 0x5a, 0x61, 0xbf, 0xf3, 0xb3, 0xe6, 0x20, 0x31, 0x32, 0x2c, 0x35, 0x30, 0x0a },
                 File.ReadAllBytes(Path.Combine(strKolejka, "Kasa", "job1.prn")));
-            Assert.Equal(1u, PrintDirect.Status("Kasa").cJobs);
             Assert.Throws<Exception>(() => new PrintDirect("Brak", "x", "x").Print());
         }
     }

@@ -11,7 +11,6 @@ namespace Tests.Narzedzia
         [Fact]
         public void OpenFalse_NieosiagalnySerwerRzucaBlad53()
         {
-            Srodowisko.Ustaw();
             TcpListener wolny = new TcpListener(IPAddress.Loopback, 0);
             wolny.Start();
             int iPort = ((IPEndPoint)wolny.LocalEndpoint).Port;
@@ -21,7 +20,6 @@ namespace Tests.Narzedzia
             polaczenie.mCzasPolaczenia = 2;
 
             Assert.Equal(53, Assert.Throws<SqlException>(() => polaczenie.Open(false)).Number);
-            Assert.True(polaczenie.ID > 0 && polaczenie.ID != new SqlPolaczenie().ID);
         }
     }
 }

@@ -23,9 +23,5 @@ namespace Tests.Narzedzia
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Katalog);
         }
-
-        public static void Ustaw()
-        {
-        }
     }
 }

@@ -27,7 +27,6 @@ namespace Tests.Remoting
 
         public SerwisSQLRemoting()
         {
-            Tests.Narzedzia.Srodowisko.Ustaw();
             PortSQL = global::SqlServer.Serwer.Start(Path.Combine(Katalog, "sql"));
             Wykonaj("master", "CREATE DATABASE RemotingTest", "CREATE DATABASE RemotingDruga");
             Wykonaj("RemotingTest", "CREATE TABLE Towar (ID int PRIMARY KEY, Nazwa nvarchar(40))", "INSERT INTO Towar VALUES (1, N'Chleb')", "INSERT INTO Towar VALUES (2, N'Mleko')");

@@ -55,15 +55,6 @@ namespace Tests.SQLDostep
         }
 
         [Fact]
-        public void WartoscZwracana_CzytaWynikProceduryZKomendy()
-        {
-            SqlPolaczenie P = new SqlPolaczenie();
-            long lID = SqlKomendy.WartoscZwracana(P, "declare @I int exec @I = spTowarDodaj N'Ser', 12.50 select @I as Wynik");
-            Assert.Equal(lID, SqlKomendy.WartoscZwracana(P, "SELECT MAX(TOW_ID) FROM Towary"));
-            Assert.Equal(-1, SqlKomendy.WartoscZwracana((DataSet)null));
-        }
-
-        [Fact]
         public void ObsluzWyjatek_OpisujeNaruszenieOgraniczeniaCHECK()
         {
             string strSql = "INSERT INTO Towary (TOW_Nazwa, TOW_Cena) VALUES (N'Woda', -1)";

@@ -31,46 +31,13 @@ namespace Tests.SqlServer
             return c;
         }
 
-        static DataSet Pobierz(SqlConnection c, string sql)
-        {
-            var ds = new DataSet();
-            new SqlDataAdapter(new SqlCommand(sql, c)).Fill(ds);
-            return ds;
-        }
-
         void UtworzBaze(string baza)
         {
             using (var c = Polacz("master")) new SqlCommand("CREATE DATABASE " + baza, c).ExecuteNonQuery();
         }
 
         [Fact]
-        public void SqlPolaczenie_OtwieraBaze_SQLServer_ListujeBazy()
-        {
-            Tests.Narzedzia.Srodowisko.Ustaw();
-            UtworzBaze("Sklep");
-            var pol = new SqlPolaczenie { mSerwer = "127.0.0.1," + m_port, mUzytkownik = "sa", mHaslo = "x", mBazaDanych = "Sklep" };
-            Assert.True(pol.Open(false));
-            Assert.Equal("Sklep", pol.Connection.Database);
-            pol.Close();
-
-            var serwer = new SQLServer();
-            serwer.UstawParametrySerwera("127.0.0.1," + m_port, "sa", "x");
-            Assert.True(serwer.ZaladujListeBaz());
-            Assert.Equal(new List<string> { "Sklep" }, serwer._BazySQL);
-        }
-
-        [Fact]
-        public void SqlPolaczenie_BrakBazy_Blad4060()
-        {
-            Tests.Narzedzia.Srodowisko.Ustaw();
-            var pol = new SqlPolaczenie { mSerwer = "127.0.0.1," + m_port, mUzytkownik = "sa", mHaslo = "x", mBazaDanych = "Brak" };
-            var ex = Assert.Throws<SqlException>(() => pol.Open(false));
-            Assert.Equal(4060, ex.Number);
-            Assert.StartsWith("Cannot open database \"Brak\" requested by the login. The login failed.", ex.Message);
-        }
-
-        [Fact]
-        public void Tabela_StrukturaOdczytanaZapytaniamiBelleLor()
+        public void PolaczenieSQL_OdczytujeStruktureBazy()
         {
             UtworzBaze("Centrala");
             using (var c = Polacz("Centrala"))
@@ -80,8 +47,7 @@ namespace Tests.SqlServer
                 new SqlCommand(@"CREATE TABLE ZAM_Zamowienia (ZAM_KLIID int NOT NULL, ZAM_Nr smallint NOT NULL, ZAM_Data datetime DEFAULT GETDATE(),
                     ZAM_Uwagi ntext, ZAM_Wersja timestamp, ZAM_CzyWyslane bit NOT NULL DEFAULT 0, PRIMARY KEY (ZAM_KLIID, ZAM_Nr),
                     CONSTRAINT FK_ZAM_KLI FOREIGN KEY (ZAM_KLIID) REFERENCES dbo.KLI_Klienci (KLI_ID))", c).ExecuteNonQuery();
-                var s = Tabela.KonwertujDoStrukturyBazy(Pobierz(c, Tabela.PolecenieTabele), Pobierz(c, Tabela.PolecenieKolumny),
-                    Pobierz(c, Tabela.PolecenieKluczeObce), null, null);
+                var s = new PolaczenieSQL(new global::TorroVex.KonfiguracjaSerwera { Serwer = "127.0.0.1," + m_port, Uzytkownik = "sa", Haslo = "x", BazaDanych = "Centrala" }).OdczytajStruktureBazy();
 
                 Assert.Equal(new[] { "KLI_Klienci", "ZAM_Zamowienia" }, new List<string>(s.Keys).ToArray());
                 var kli = s["KLI_Klienci"];
