@@ -91,24 +91,10 @@ namespace Narzedzia
       set { m_CzySaSystemyRezerwacjiInternetowej = value; }
     }
 
-    /// <summary>
-    /// The head-office connection is set when its server and database are given.
-    /// </summary>
-    public static bool _CzyPolaczenieZCentrala
-    {
-      get { return PAR_PolaczenieZCentralaSerwer.Trim().Length > 0 && PAR_PolaczenieZCentralaBaza.Trim().Length > 0; }
-    }
-
     public static bool CzyDuzaBazaKlientow
     {
       get { return m_bCzyDuzaBazaKlientow; }
       set { m_bCzyDuzaBazaKlientow = value; }
-    }
-
-    public static bool CzyZatwierdzanieZMPAutomatyczne
-    {
-      get { return m_bCzyZatwierdzanieZMPAutomatyczne; }
-      set { m_bCzyZatwierdzanieZMPAutomatyczne = value; }
     }
 
     public static bool CzyMamySerwisCentral
@@ -3223,7 +3209,6 @@ namespace Narzedzia
     private static byte m_bySposobObslugiISAK = 2;
     private static int m_IDOperatora = 0;
     private static bool m_bCzyDuzaBazaKlientow = false;
-    private static bool m_bCzyZatwierdzanieZMPAutomatyczne = false;
     /// <summary>
     /// A single list shared by the whole process and open to any caller. Callers add to and remove
     /// from it directly, and it is never replaced here.

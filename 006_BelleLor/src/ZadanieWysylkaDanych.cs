@@ -467,7 +467,10 @@ namespace BelleLor
       bool bCzyBlob = false;
       Tabela struktura;
       // An exchange folder knows a table only once a file of it lies there; the local one is used then.
-      if (!m_serwerZdalny.StrukturaBazy.TryGetValue(tabela.TAM_TabelaNazwa, out struktura)) struktura = m_serwerLokalny.StrukturaBazy[tabela.TAM_TabelaNazwa];
+      if (!m_serwerZdalny.StrukturaBazy.TryGetValue(tabela.TAM_TabelaNazwa, out struktura))
+      {
+        struktura = m_serwerLokalny.StrukturaBazy[tabela.TAM_TabelaNazwa];
+      }
       foreach (KeyValuePair<string, KolumnaTabeli> kolumna in struktura.Kolumny)
       {
         KolumnaTabeli k = kolumna.Value;

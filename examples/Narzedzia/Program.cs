@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using Kontrolki;
@@ -41,14 +40,6 @@ namespace NarzedziaPrzyklad
             new PrintDirect("Przyklad", "Paragon", "\x1b@Paragon nr 1\nRazem: 12,50 zł\n").Print();
             PRINTER_INFO_2 info = PrintDirect.Status("Przyklad");
             Console.WriteLine("Wydruk RAW w " + info.pPortName + ", zadań w kolejce: " + info.cJobs);
-
-            DEVMODE1 tryb = new DEVMODE1();
-            tryb.dmSize = (short)Marshal.SizeOf(tryb);
-            if (User_32.EnumDisplaySettings(null, User_32.ENUM_CURRENT_SETTINGS, ref tryb) != 0)
-                Console.WriteLine("Tryb ekranu: " + tryb.dmPelsWidth + "x" + tryb.dmPelsHeight + ", " + tryb.dmBitsPerPel + " bit, "
-                    + (User_32.ChangeDisplaySettings(ref tryb, User_32.CDS_TEST) == User_32.DISP_CHANGE_SUCCESSFUL ? "do ustawienia" : "nie do ustawienia"));
-            else
-                Console.WriteLine("Tryb ekranu: brak ekranu");
 
             return Polaczenie(Argument(args, "--serwer"), args.Contains("--auto"));
         }

@@ -2,6 +2,8 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using Narzedzia;
 using SQLDostep;
 
@@ -13,20 +15,18 @@ namespace SQLDostepPrzyklad
     public static class Przyklad
     {
         /// <summary>
-        /// The example's tables and the two lock procedures of SqlBlokady, one batch each.
+        /// The example's table and procedure, one batch each.
         /// </summary>
         public static readonly string[] Schemat =
         {
             "CREATE TABLE Towary (TOW_ID int IDENTITY(1,1) PRIMARY KEY, TOW_Nazwa nvarchar(50) NOT NULL, TOW_Cena decimal(10,2) NOT NULL CONSTRAINT CK_Towary_Cena_dodatnia CHECK (TOW_Cena > 0))",
-            "CREATE PROCEDURE spTowarDodaj @p_Nazwa nvarchar(50), @p_Cena decimal(10,2) AS BEGIN INSERT INTO Towary (TOW_Nazwa, TOW_Cena) VALUES (@p_Nazwa, @p_Cena) RETURN SCOPE_IDENTITY() END",
-            "CREATE TABLE BLO_Blokady (BLO_Zasob varchar(50) PRIMARY KEY, BLO_NazwaHosta nvarchar(128))",
-            "CREATE PROCEDURE spBlokadaZaloz @p_strZasob varchar(50) AS BEGIN IF EXISTS (SELECT 1 FROM BLO_Blokady WHERE BLO_Zasob = @p_strZasob) RETURN -1 INSERT INTO BLO_Blokady (BLO_Zasob, BLO_NazwaHosta) VALUES (@p_strZasob, HOST_NAME()) RETURN 0 END",
-            "CREATE PROCEDURE spBlokadaZdejmij @p_strZasob varchar(50) AS BEGIN IF NOT EXISTS (SELECT 1 FROM BLO_Blokady WHERE BLO_Zasob = @p_strZasob) RETURN -1 DELETE FROM BLO_Blokady WHERE BLO_Zasob = @p_strZasob RETURN 0 END"
+            "CREATE PROCEDURE spTowarDodaj @p_Nazwa nvarchar(50), @p_Cena decimal(10,2) AS BEGIN INSERT INTO Towary (TOW_Nazwa, TOW_Cena) VALUES (@p_Nazwa, @p_Cena) RETURN SCOPE_IDENTITY() END"
         };
 
         /// <summary>
         /// Starts the stand-in on a free port with its data in p_strFolder, makes the database
-        /// p_strBaza with the schema and points KonfiguracjaPolaczenia (new SqlPolaczenie) at it.
+        /// p_strBaza with the schema and SqlBlokady's (007_SQLDostep/sql/SqlBlokady.sql, copied beside
+        /// this program; its batches end at GO lines) and points KonfiguracjaPolaczenia (new SqlPolaczenie) at it.
         /// </summary>
         public static void UtworzBaze(string p_strFolder, string p_strBaza)
         {
@@ -37,7 +37,8 @@ namespace SQLDostepPrzyklad
             SqlExec.Wykonaj(new SqlPolaczenie(), "CREATE DATABASE " + p_strBaza, false);
             KonfiguracjaPolaczenia.BazaDanych = p_strBaza;
             SqlPolaczenie P = new SqlPolaczenie();
-            foreach (string strSql in Schemat)
+            string strBlokady = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(Przyklad).Assembly.Location), "SqlBlokady.sql"));
+            foreach (string strSql in Schemat.Concat(Regex.Split(strBlokady, @"^GO\s*$", RegexOptions.Multiline)).Where(s => s.Trim().Length > 0))
                 SqlExec.Wykonaj(P, strSql, false);
         }
 
