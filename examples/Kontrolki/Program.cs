@@ -28,12 +28,6 @@ namespace KontrolkiPrzyklad
         [STAThread]
         static int Main(string[] args)
         {
-            using (new AktywneOkno())
-                return Uruchom(args);
-        }
-
-        static int Uruchom(string[] args)
-        {
             Kontrolki.NapisyKontrolek.Ustaw(new Narzedzia.Tlumacz());
             Kontrolki.ParametryKontrolek.Ustaw(new Narzedzia.PobieraczParametrow());
             Application.EnableVisualStyles();

@@ -20,8 +20,8 @@ namespace Tests.Kontrolki
             return null;
         }
 
-        /// <summary>Shows the dialog modally, as the active window (AktywneOkno stands in for the window
-        /// manager), and acts on it once it is up. An action that fails, or a dialog still open
+        /// <summary>Shows the dialog modally, as the active window (the window manager makes it so), and
+        /// acts on it once it is up. An action that fails, or a dialog still open
         /// after 10 s, closes the dialog and fails the test.</summary>
         static DialogResult Pokaz(Form f, Action akcja)
         {
@@ -37,9 +37,7 @@ namespace Tests.Kontrolki
             f.Shown += (s, e) => { t.Start(); limit.Start(); };
             try
             {
-                DialogResult wynik;
-                using (new KontrolkiPrzyklad.AktywneOkno())
-                    wynik = f.ShowDialog();
+                DialogResult wynik = f.ShowDialog();
                 if (blad != null) throw new InvalidOperationException("dialog action failed", blad);
                 return wynik;
             }
