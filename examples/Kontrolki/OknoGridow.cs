@@ -127,9 +127,10 @@ namespace KontrolkiPrzyklad
 
         protected override void OnValidateEditor(BaseContainerValidateEditorEventArgs e, GridColumn kolumna)
         {
-            if (kolumna.FieldName != "Cena" || e.Value == null || Convert.ToDecimal(e.Value) >= 0) return;
+            decimal cena;
+            if (kolumna.FieldName != "Cena" || e.Value == null || decimal.TryParse(Convert.ToString(e.Value), out cena) && cena >= 0) return;
             e.Valid = false;
-            e.ErrorText = "Cena nie może być ujemna";
+            e.ErrorText = cena < 0 ? "Cena nie może być ujemna" : "Cena nie jest liczbą";
             Console.WriteLine("Odrzucono: cena {0} ({1})", e.Value, e.ErrorText);
         }
     }

@@ -158,5 +158,27 @@ namespace Tests.Kontrolki
                 lista.ClosePopup();
             });
         }
+
+        [Fact]
+        public void NotifyGrid_FokusWychodziZWierszaFiltraKolumnyPopup()
+        {
+            var kategorie = new DataTable("Kategorie");
+            kategorie.Columns.Add("KAT_ID", typeof(int));
+            kategorie.Rows.Add(1);
+            var grid = new GridControl { DataSource = new BindingSource(Towary(), null) };
+            var widok = new NotifyGrid { ShowFilterRow = true };
+            grid.MainView = widok;
+            var kolumna = BudowniczyKolumnPopupZALTAREN.BudujKolumneKategorii("Kategoria", "KAT_ID", 0, false, new BindingSource(kategorie, null));
+            widok.AddColumn(kolumna);
+            widok.Load += (s, e) => { }; // NotifyGrid wires its events for a Load subscriber, such as NotifyGridController
+            widok.ValidateCell += (s, e) => e.Cancel = e.SourceColumnName == kolumna.FieldName && !kolumna.IsValid(e.RowHandle); // as the controller joins them
+            NaFormie(grid, () =>
+            {
+                widok.FocusedRowHandle = WierszFiltra;
+                widok.FocusedColumn = kolumna;
+                widok.FocusedRowHandle = 1;
+                Assert.Equal(1, widok.FocusedRowHandle);
+            });
+        }
     }
 }

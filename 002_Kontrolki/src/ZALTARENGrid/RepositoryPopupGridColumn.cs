@@ -13,7 +13,8 @@ namespace Kontrolki.ZALTARENGrid
     /// <summary>
     /// Kolumna wyboru z listy (edytor popup). Komórka jest poprawna, gdy wartość jest jedną z
     /// wartości listy repozytorium (pusta tylko, gdy repozytorium pozwala na null) i żaden
-    /// subskrybent ValidatingCell jej nie odrzuci.
+    /// subskrybent ValidatingCell jej nie odrzuci. Ujemne uchwyty (wiersz filtra, grupy, nowy
+    /// wiersz) pomija, jak NotifyGrid przy zmianie wiersza.
     /// </summary>
     public class RepositoryPopupGridColumn : GridColumn, INotifyGridColumn, INotifyPopupGridColumn
     {
@@ -29,7 +30,7 @@ namespace Kontrolki.ZALTARENGrid
 
         public bool IsValid(int rowHandle)
         {
-            if (View == null)
+            if (View == null || rowHandle < 0)
                 return true;
 
             if (_enforceValidation && !CzyWartoscZListy(View.GetRowCellValue(rowHandle, this)))

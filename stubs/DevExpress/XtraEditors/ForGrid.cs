@@ -49,6 +49,7 @@ namespace DevExpress.XtraEditors
         protected override void PrzyjmijTekst(string tekst)
         {
             if (tekst != "" && MaskBox.Focused && !IsPopupOpen) ShowPopup();
+            else if (IsPopupOpen) OnEditValueChanging(new Controls.ChangingEventArgs(EditValue, tekst)); // as in DevExpress, typing raises it (the list's filter follows), the value stays
         }
 
         protected override Control CreatePopupControl()
@@ -58,11 +59,6 @@ namespace DevExpress.XtraEditors
             {
                 m_siatka = new GridControl();
                 m_siatka.MouseUp += (s, e) => { var hi = v.CalcHitInfo(e.Location); if (e.Button == MouseButtons.Left && hi.InRow && hi.RowHandle >= 0) WybierzWiersz(); };
-                m_siatka.KeyDown += (s, e) =>
-                {
-                    if (e.KeyCode == Keys.Enter && v.FocusedRowHandle >= 0) { e.Handled = true; WybierzWiersz(); }
-                    else if (e.KeyCode == Keys.Escape) { e.Handled = true; ClosePopup(); }
-                };
             }
             m_siatka.Font = Font;
             m_siatka.MainView = v;
@@ -71,6 +67,15 @@ namespace DevExpress.XtraEditors
             for (int h = 0; h < v.RowCount; h++)
                 if (Equals(v.GetRowCellValue(h, Properties.ValueMember), EditValue)) { v.FocusedRowHandle = h; break; }
             return m_siatka;
+        }
+
+        protected override bool KlawiszListy(Keys k)
+        {
+            var v = Properties.View;
+            if (k == Keys.Up || k == Keys.Down) v.FocusedRowHandle = Math.Max(0, v.FocusedRowHandle + (k == Keys.Up ? -1 : 1));
+            else if (k == Keys.Enter && v.FocusedRowHandle >= 0) WybierzWiersz();
+            else return base.KlawiszListy(k);
+            return true;
         }
 
         void WybierzWiersz()

@@ -6,6 +6,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Drawing;
@@ -16,6 +17,7 @@ namespace DevExpress.XtraEditors
     public class PopupBaseEdit : ButtonEdit
     {
         ToolStripDropDown m_popup;
+        Control m_lista;
 
         public override string EditorTypeName { get { return "PopupBaseEdit"; } }
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)base.Properties; } }
@@ -48,7 +50,9 @@ namespace DevExpress.XtraEditors
             m_popup.Items.Add(host);
             m_popup.Closed += (s, e) => { Closed?.Invoke(this, EventArgs.Empty); };
             m_popup.Show(this, new Point(0, Height));
-            c.Focus();
+            m_lista = c;
+            if (!(c is ListBox || c is XtraGrid.GridControl)) c.Focus();
+            else typeof(ToolStrip).GetProperty("KeyboardActive", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(m_popup, false); // a list leaves the typing in the editor; Mono's drop-down takes every key while KeyboardActive
             Popup?.Invoke(this, EventArgs.Empty);
         }
 
@@ -61,7 +65,7 @@ namespace DevExpress.XtraEditors
         protected override void Dispose(bool disposing) { if (disposing && m_popup != null) m_popup.Dispose(); base.Dispose(disposing); }
 
         /// <summary>Closes the popup and takes the value chosen in it.</summary>
-        protected void Wybierz(object value) { ClosePopup(); EditValue = value; MaskBox.SelectAll(); }
+        protected void Wybierz(object value) { bool f = m_lista != null && m_lista.ContainsFocus; ClosePopup(); EditValue = value; MaskBox.SelectAll(); if (f) Focus(); }
 
         protected override void OnClickButton(EditorButtonObjectInfoArgs buttonInfo)
         {
@@ -73,12 +77,28 @@ namespace DevExpress.XtraEditors
         protected override void OnKeyDown(KeyEventArgs e)
         {
             base.OnKeyDown(e);
+            if (!e.Handled && IsPopupOpen && KlawiszListy(e.KeyCode)) e.Handled = e.SuppressKeyPress = true;
             if (!e.Handled && (e.KeyCode == Properties.CloseUpKey.Key || e.Alt && e.KeyCode == Keys.Down))
             {
                 e.Handled = true;
                 ShowPopup();
             }
         }
+
+        /// <summary>Up, Down, Enter and Escape typed in the editor work its open list; true when used.</summary>
+        protected virtual bool KlawiszListy(Keys k)
+        {
+            var lb = m_lista as ListBox;
+            if (k == Keys.Escape) ClosePopup();
+            else if (lb == null || lb.Items.Count == 0) return false;
+            else if (k == Keys.Up || k == Keys.Down) lb.SelectedIndex = Math.Max(0, Math.Min(lb.Items.Count - 1, lb.SelectedIndex + (k == Keys.Up ? -1 : 1)));
+            else if (k == Keys.Enter && lb.SelectedIndex >= 0) ((Action)lb.Tag)();
+            else return false;
+            return true;
+        }
+
+        /// <summary>The drop-down closes when the focus leaves the editor (Mono's closes on a click away only while it takes the keys).</summary>
+        protected override void OnLeave(EventArgs e) { if (m_lista == null || !m_lista.ContainsFocus) ClosePopup(); base.OnLeave(e); }
 
         protected override void OnClick(EventArgs e)
         {
@@ -96,7 +116,7 @@ namespace DevExpress.XtraEditors
             if (selected >= 0 && selected < items.Count) lb.SelectedIndex = selected;
             Action wybierz = () => { if (lb.SelectedIndex >= 0) Wybierz(items[lb.SelectedIndex]); };
             lb.MouseClick += (s, e) => wybierz();
-            lb.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) wybierz(); else if (e.KeyCode == Keys.Escape) ClosePopup(); };
+            lb.Tag = wybierz;
             return lb;
         }
     }

@@ -428,6 +428,7 @@ namespace DevExpress.XtraGrid.Views.Base
             ed.Leave += EdytorOpuszczony;
             GridControl.Controls.Add(ed);
             if (GridControl.IsHandleCreated) ed.Focus();
+            if (ed is TextEdit) ((TextEdit)ed).SelectAll(); // as in DevExpress: what is typed replaces the old text
             ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
@@ -450,10 +451,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void EdytorKlawisz(object sender, KeyEventArgs e)
         {
+            if (m_edytor is PopupBaseEdit && ((PopupBaseEdit)m_edytor).IsPopupOpen) return; // the keys work its list
             if (e.KeyCode == Keys.Escape) { e.Handled = true; HideEditor(); }
             else if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Up || e.KeyCode == Keys.Down)
             {
-                if (m_edytor is PopupBaseEdit && ((PopupBaseEdit)m_edytor).IsPopupOpen) return;
                 e.Handled = true;
                 if (ZatwierdzEdytor() && GridControl != null) { GridControl.Focus(); PoEdycji(e.KeyCode); }
             }

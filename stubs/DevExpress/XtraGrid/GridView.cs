@@ -414,7 +414,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             ShowEditor();
             var te = ActiveEditor as TextEdit;
             if (te == null || te.Properties.ReadOnly) return;
-            te.Text = e.KeyChar.ToString();
+            te.MaskBox.Text = e.KeyChar.ToString(); // the box, not Text: a lookup keeps what was typed too
             te.SelectionStart = 1;
             e.Handled = true;
         }
