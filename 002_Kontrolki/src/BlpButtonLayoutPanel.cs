@@ -278,10 +278,10 @@ namespace Kontrolki
         {
           // Flow layout: controls go left to right, wrap to a new row using the tallest height in
           // the row, and start a new page when the height runs out. A control larger than the page
-          // never fits, so the loop never ends.
-          if (point.X + p_kontrolki[index].Size.Width <= this.Width)
+          // is still placed when it starts a row or a page.
+          if (point.X + p_kontrolki[index].Size.Width <= this.Width || point.X == 0)
           {
-            if (point.Y + p_kontrolki[index].Size.Height <= this.Height)
+            if (point.Y + p_kontrolki[index].Size.Height <= this.Height || point.Y == 0)
             {
               p_kontrolki[index].Location = point;
               this.PobierzOstatniPanel().Controls.Add(p_kontrolki[index]);
@@ -371,7 +371,7 @@ namespace Kontrolki
       this.SuspendLayout();
       this.m_iOdstepX = iOdstepX;
       this.m_iOdstepY = iOdstepY;
-      if (this.m_bCzyTlp)
+      if (this.m_bCzyTlp && kontrolki.Count > 0)
       {
         int Width = kontrolki[0].Width;
         int Height = kontrolki[0].Height;
@@ -382,9 +382,9 @@ namespace Kontrolki
         foreach (Control control1 in kontrolki)
         {
           ++num3;
-          // In table mode a ">>" and "<<" pair is inserted before every rows×columns-th item, so
-          // each later page starts with "<<".
-          if (num3 % (num1 * num2) == 0)
+          // In table mode a ">>" and "<<" pair is inserted whenever the next item would take the
+          // last cell of a page, so each page ends with ">>" and each later page starts with "<<".
+          if ((p_kontrolki.Count + 1) % (num1 * num2) == 0)
           {
             Control control2;
             Control control3;
@@ -420,7 +420,7 @@ namespace Kontrolki
         }
         this.WypelnijPanel(iOdstepX, iOdstepY, p_kontrolki);
       }
-      else
+      else if (!this.m_bCzyTlp)
       {
         Control control1 = this.PobierzOstatniPanel();
         Point point = new Point(0, 0);
@@ -480,9 +480,9 @@ namespace Kontrolki
               if (Height >= num)
                 num = Height;
             }
-            else if (point.X + Width <= this.Width)
+            else if (point.X + Width <= this.Width || point.X == 0)
             {
-              if (point.Y + Height <= this.Height)
+              if (point.Y + Height <= this.Height || point.Y == 0)
               {
                 ctrl.Location = point;
                 control1.Controls.Add(ctrl);
