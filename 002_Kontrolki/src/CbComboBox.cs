@@ -375,13 +375,17 @@ namespace Kontrolki
 
             try
             {
-                // Counts only sources that implement IListSource, such as a DataTable. Any other
-                // source, or an exception, gives 0.
+                // Counts sources that implement IListSource, such as a DataTable, or IList, such as
+                // a BindingSource. Any other source, or an exception, gives 0.
                 System.ComponentModel.IListSource lsListaWartosci = Properties.DataSource as System.ComponentModel.IListSource;
 
                 if (lsListaWartosci != null)
                 {
                     iLiczbaWartosci = lsListaWartosci.GetList().Count;
+                }
+                else if (Properties.DataSource is System.Collections.IList)
+                {
+                    iLiczbaWartosci = ((System.Collections.IList)Properties.DataSource).Count;
                 }
             }
             catch { } // nie musze nic zrobic, jak nie udalo sie podliczyc
