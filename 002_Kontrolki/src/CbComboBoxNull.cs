@@ -57,10 +57,10 @@ namespace Kontrolki
 					{
 						Binding bind = DataBindings["EditValue"];
 
-						// Looks the property up on the DataSource type by the binding field name;
+						// Looks the property up through the binding manager by the binding field name;
 						// a missing property gives a null and the line throws.
 						Type type = 
-							bind.DataSource.GetType().GetProperty(bind.BindingMemberInfo.BindingField).PropertyType;
+							bind.BindingManagerBase.GetItemProperties().Find(bind.BindingMemberInfo.BindingField, true).PropertyType;
 
 						// If zero cannot be converted to the target type, e.g. for a Nullable<int>
 						// property, the value becomes null instead.
@@ -78,7 +78,7 @@ namespace Kontrolki
 						Binding bind = DataBindings["Wartosc"];
 		
 						Type type = 
-							bind.DataSource.GetType().GetProperty(bind.BindingMemberInfo.BindingField).PropertyType;
+							bind.BindingManagerBase.GetItemProperties().Find(bind.BindingMemberInfo.BindingField, true).PropertyType;
 
 						try
 						{
