@@ -71,9 +71,9 @@ namespace Kontrolki
                 if (DataBindings["EditValue"] != null)
                 {
                     bBinding = DataBindings["EditValue"];
-                    // Reads the bound property's type by reflection on the data source's own type.
-                    // The bound field must therefore be a public property of that object.
-                    t = bBinding.DataSource.GetType().GetProperty(bBinding.BindingMemberInfo.BindingField).PropertyType;
+                    // Reads the bound property's type from the item properties of the binding manager,
+                    // so objects, DataTables and BindingSources are all supported.
+                    t = bBinding.BindingManagerBase.GetItemProperties().Find(bBinding.BindingMemberInfo.BindingField, true).PropertyType;
                     try
                     {
                         // Writes 0 converted to the bound type, so a value-type property receives
@@ -89,7 +89,7 @@ namespace Kontrolki
                 else if (DataBindings["Wartosc"] != null)
                 {
                     bBinding = DataBindings["Wartosc"];
-                    t = bBinding.DataSource.GetType().GetProperty(bBinding.BindingMemberInfo.BindingField).PropertyType;
+                    t = bBinding.BindingManagerBase.GetItemProperties().Find(bBinding.BindingMemberInfo.BindingField, true).PropertyType;
                     try
                     {
                         Wartosc = Convert.ChangeType(0, t);
