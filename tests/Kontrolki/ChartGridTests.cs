@@ -105,6 +105,22 @@ namespace Tests.Kontrolki
         }
 
         [Fact]
+        public void ZaznaczenieNaRezerwacji_RezerwujeWolnePolaINieZmieniaJejPoczatku()
+        {
+            ZWykresem(w =>
+            {
+                var rezerwacje = new List<ChartGridResource>();
+                w.BookResources += (s, e) => rezerwacje.AddRange(e.BookingInfoCollection);
+                w.Mysz("dol", MouseButtons.Left, 1, 0);
+                w.Mysz("ruch", MouseButtons.Left, 4, 0);
+                w.Mysz("gora", MouseButtons.Left, 4, 0);
+                Assert.Equal(new[] { Jutro.AddHours(8.5), Jutro.AddHours(10) }, rezerwacje.Select(r => r.BookedFrom));
+                using (var d = w.CreateDrillDownDataSource(3, 0))
+                    Assert.Equal(Jutro.AddHours(9), d.GetValue(0, "BookedFrom"));
+            });
+        }
+
+        [Fact]
         public void PrzeciagniecieRezerwacji_ZglaszaNowyZasobIGodziny()
         {
             ZWykresem(w =>

@@ -502,6 +502,10 @@ namespace Kontrolki.ChartGrid.Components
       {
         DataSource = _chartGridResources;
       }
+      else
+      {
+        RefreshData();
+      }
 
       // The scroll handler is attached only once, no matter how many times Initialize runs.
       if (_isScrollBarInitialized)
@@ -991,7 +995,10 @@ namespace Kontrolki.ChartGrid.Components
           {
             // The booking item and the items limited to reservations are enabled before the event
             // is raised, so subscribers can still change them and cancel the menu.
-            _bookingMenuItem.Enabled = hasSelectedCells;
+            if (_bookingMenuItem != null)
+            {
+              _bookingMenuItem.Enabled = hasSelectedCells;
+            }
             bool isReservationSelected = _editingResource != null;
             foreach (ChartGridMenuItem menuItem in _chartGridContextMenuItems)
             {
@@ -1007,7 +1014,7 @@ namespace Kontrolki.ChartGrid.Components
               ChartGridShowContextMenu(sender, args);
             }
 
-            if (!args.Cancel)
+            if (!args.Cancel && _contextMenu != null)
             {
               _contextMenu.Show(this, hitInfo.HitPoint);
             }
@@ -1660,7 +1667,7 @@ namespace Kontrolki.ChartGrid.Components
           int resourceId = (int)pivotDataSource.GetValue(0, "ResourceId");
           DateTime bookingDate = GetBookingDate(pivotDataSource);
 
-          var resource = GetChartGridResource(resourceId, bookingDate);
+          var resource = (ChartGridResource)GetChartGridResource(resourceId, bookingDate).Clone();
 
           resource.BookedFrom = bookingDate;
           resource.Location = cellPoint;
@@ -2358,7 +2365,7 @@ namespace Kontrolki.ChartGrid.Components
       XRPivotGridField field2 = new XRPivotGridField("Period", PivotArea.ColumnArea);
       field2.Caption = NapisyKontrolek.Napis("Dni");
       field2.Appearance.Cell.TextOptions.HAlignment = HorzAlignment.Center;
-      field2.GroupInterval = PivotGroupInterval.DateDayOfWeek;
+      field2.GroupInterval = PivotGroupInterval.Date;
       fields.Add(field2);
 
       XRPivotGridField field3 = new XRPivotGridField("Hour", PivotArea.ColumnArea);
