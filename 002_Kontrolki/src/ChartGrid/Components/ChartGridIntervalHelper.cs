@@ -159,7 +159,7 @@ namespace Kontrolki.ChartGrid.Components
 
             if (endHour < resource.BookedTo.Hour)
             {
-                resource.BookedToChartGridTime = new DateTime(resource.BookedTo.Year, resource.BookedTo.Month, resource.BookedTo.Day, endHour, intervalInMinutes, 0);
+                resource.BookedToChartGridTime = new DateTime(resource.BookedTo.Year, resource.BookedTo.Month, resource.BookedTo.Day, endHour, (60 / intervalInMinutes - 1) * intervalInMinutes, 0);
             }
         }
 
