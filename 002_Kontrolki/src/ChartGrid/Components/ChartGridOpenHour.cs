@@ -37,12 +37,19 @@ namespace Kontrolki.ChartGrid.Components
         }
 
         /// <summary>
-        /// The hash comes from the object reference, so two equal instances can land in different
-        /// hash buckets; lookups by value in a hash set or dictionary do not find a match.
+        /// The hash comes from the resource and both bounds, so equal instances land in the same
+        /// hash bucket; lookups by value in a hash set or dictionary find a match.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + _resourceId;
+                hash = hash * 31 + _openFrom.GetHashCode();
+                hash = hash * 31 + _openTo.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
