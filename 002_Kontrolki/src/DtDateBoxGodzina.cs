@@ -26,15 +26,14 @@ namespace Kontrolki
             // 
             this.fProperties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
-            // "hh" is the 12-hour clock and the format has no AM/PM marker, so 14:30 and 02:30
-            // both show as "02:30".
-            this.fProperties.DisplayFormat.FormatString = "dd.MM.yyyy hh:mm";
+            // "HH" is the 24-hour clock, so 14:30 and 02:30 show as "14:30" and "02:30".
+            this.fProperties.DisplayFormat.FormatString = "dd.MM.yyyy HH:mm";
             this.fProperties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
-            this.fProperties.EditFormat.FormatString = "dd.MM.yyyy hh:mm";
+            this.fProperties.EditFormat.FormatString = "dd.MM.yyyy HH:mm";
             this.fProperties.EditFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
             // The mask uses the same pattern as display and edit, so the typed text and the shown
             // text match.
-            this.fProperties.Mask.EditMask = "dd.MM.yyyy hh:mm";
+            this.fProperties.Mask.EditMask = "dd.MM.yyyy HH:mm";
             this.fProperties.Name = "fProperties";
             this.fProperties.VistaTimeProperties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
@@ -43,6 +42,7 @@ namespace Kontrolki
 
             this.fProperties.VistaTimeProperties.EndInit();
             this.fProperties.EndInit();
+            this.Properties.Assign(this.fProperties);
             this.ResumeLayout(false);
         }
     }

@@ -87,6 +87,13 @@ namespace DevExpress.XtraEditors.Repository
         }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
+        /// <summary>Takes over the other item's formats (and, in the text items, its mask).</summary>
+        public virtual void Assign(RepositoryItem item)
+        {
+            DisplayFormat.FormatType = item.DisplayFormat.FormatType; DisplayFormat.FormatString = item.DisplayFormat.FormatString;
+            EditFormat.FormatType = item.EditFormat.FormatType; EditFormat.FormatString = item.EditFormat.FormatString;
+            OnChanged();
+        }
         public string Name { get; set; }
         public bool ReadOnly { get { return m_readOnly; } set { m_readOnly = value; OnChanged(); } }
         public bool AutoHeight { get { return m_autoHeight; } set { m_autoHeight = value; OnChanged(); } }
@@ -110,6 +117,12 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemTextEdit() { Mask.Changed = OnChanged; }
         public DefaultBoolean AllowNullInput { get; set; } = DefaultBoolean.Default;
         public MaskProperties Mask { get; } = new MaskProperties();
+        public override void Assign(RepositoryItem item)
+        {
+            var t = item as RepositoryItemTextEdit;
+            if (t != null) { Mask.MaskType = t.Mask.MaskType; Mask.EditMask = t.Mask.EditMask; }
+            base.Assign(item);
+        }
         public int MaxLength { get { return m_max; } set { m_max = value; OnChanged(); } }
         public char PasswordChar { get { return m_pwd; } set { m_pwd = value; OnChanged(); } }
         public string NullText { get { return m_null; } set { m_null = value ?? ""; OnChanged(); } }
