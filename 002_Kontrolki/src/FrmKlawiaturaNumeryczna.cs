@@ -173,6 +173,7 @@ namespace Kontrolki
         /// <param name="p_dWartoscPoczatkowa"></param>
         public void StartFormatki(decimal p_dWartoscPoczatkowa)
         {
+            bCzyZapisacDane = false;
             m_dWartoscPoczatkowa = p_dWartoscPoczatkowa;
             tbTekst.Text = m_dWartoscPoczatkowa.ToString();
         }
@@ -183,6 +184,7 @@ namespace Kontrolki
         /// <param name="p_dWartoscPoczatkowa"></param>
         public void StartFormatki(decimal p_dWartoscPoczatkowa, string p_strOpis)
         {
+            bCzyZapisacDane = false;
             m_dWartoscPoczatkowa = p_dWartoscPoczatkowa;
             tbTekst.Text = m_dWartoscPoczatkowa.ToString();
             //Ustawiamy opis formatki
@@ -203,6 +205,8 @@ namespace Kontrolki
                 p_dWartoscPoczatkowa = p_dMaksymalnaWartosc;
             }
             m_dWartoscPoczatkowa = p_dWartoscPoczatkowa;
+            m_dWartoscMaksymalna = p_dMaksymalnaWartosc;
+            bCzyZapisacDane = false;
             //Ustawiamy opis formatki
             m_stropis = p_strOpis;
             tbTekst.Text = m_dWartoscPoczatkowa.ToString();
@@ -242,6 +246,10 @@ namespace Kontrolki
                 // The result is parsed again from the text, so it replaces any value set earlier.
                 // Empty text gives 0.
                 m_dWynikZKlawiatury = tbTekst.Text.Length > 0 ? Convert.ToDecimal(tbTekst.Text) : 0;
+                if (m_dWynikZKlawiatury > m_dWartoscMaksymalna && m_dWartoscMaksymalna > 0)
+                {
+                    m_dWynikZKlawiatury = m_dWartoscMaksymalna;
+                }
             }
             else
             {

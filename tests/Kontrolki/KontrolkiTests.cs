@@ -84,6 +84,28 @@ namespace Tests.Kontrolki
         }
 
         [Fact]
+        public void KlawiaturaNumeryczna_OgraniczaDoMaksimumIPonownieOtwartaBezZatwierdzeniaZwracaPoczatkowa()
+        {
+            using (var f = new FrmKlawiaturaNumeryczna())
+            {
+                f.StartFormatki(7m, "Ilość", 10m);
+                Pokaz(f, () =>
+                {
+                    foreach (var k in new[] { "\u2190", "1", "2", "Zatwierdź" }) Nacisnij(f, k);
+                });
+                Assert.Equal(10m, f.WynikZKlawiatury);
+
+                f.StartFormatki(3m);
+                Pokaz(f, () =>
+                {
+                    Nacisnij(f, "5");
+                    f.Close();
+                });
+                Assert.Equal(3m, f.WynikZKlawiatury);
+            }
+        }
+
+        [Fact]
         public void Klawiatura_PiszeDoAktywnejKontrolki()
         {
             using (var f = new FrmKlawiatura())
