@@ -87,13 +87,23 @@ namespace Kontrolki
 
             // Powiększanie okna, aż panel osiągnie zadaną wysokość.
             while (blpPanel.Height < p_iWysokosc)
+            {
+                int iPoprzedniaWysokosc = this.Height;
                 this.Height += 4;
+                if (this.Height == iPoprzedniaWysokosc)
+                    break;
+            }
 
             this.Width = p_iSzerokosc;
 
             // Powiększanie okna, aż panel osiągnie zadaną szerokość.
             while (blpPanel.Width < p_iSzerokosc)
+            {
+                int iPoprzedniaSzerokosc = this.Width;
                 this.Width += 4;
+                if (this.Width == iPoprzedniaSzerokosc)
+                    break;
+            }
 
             // The loops can overshoot by up to 3 pixels. This step adds 4 minus the overshoot, so
             // the panel ends 4 pixels larger than requested. For example, an overshoot of 2 adds
