@@ -649,6 +649,12 @@ namespace Kontrolki
                     UstawMaleLitery();
                     UstawCyfry();
                     UstawMaleSzwedzkieLitery();
+                    btnShift.Text = "Shift";
+                    btnCaps.Text = "Caps";
+                    btnMinus.Text = "-";
+                    btnSlash.Text = "/";
+                    btnKropka.Text = ".";
+                    btnPrzecinek.Text = ",";
                     break;
                 case EnumTrybKlawiatury.Szwedzki_CapsLock:
                 case EnumTrybKlawiatury.Szwedzki_Shift:
@@ -661,6 +667,8 @@ namespace Kontrolki
                 case EnumTrybKlawiatury.Normalny:
                     UstawMaleLitery();
                     UstawCyfry();
+                    btnShift.Text = "Shift";
+                    btnCaps.Text = "Caps";
                     btnRowne.Text = "=";
                     btnMinus.Text = "-";
                     btnSrednik.Text = ";";
@@ -910,10 +918,7 @@ namespace Kontrolki
 
         private void btn5_Click(object sender, EventArgs e)
         {
-            if (m_enumTrybKlawiatury == EnumTrybKlawiatury.CaspLock_Shift || 
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Szwedzki_Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Szwedzki_CapsLock)
+            if (this.btn5.Text == "%")
             {
                 // In these modes the key shows "%", which SendKeys would take as the Alt prefix,
                 // so it is sent in braces to type a literal percent sign.
@@ -926,10 +931,7 @@ namespace Kontrolki
         }
         private void btn6_Click(object sender, EventArgs e)
         {
-            if (m_enumTrybKlawiatury == EnumTrybKlawiatury.CaspLock_Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Szwedzki_Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Szwedzki_CapsLock)
+            if (this.btn6.Text == "^")
             {
                 // "^" alone is the SendKeys Ctrl prefix; the braces make it a literal caret.
                 ObslugaKlawisza(@"{^}");
@@ -941,10 +943,7 @@ namespace Kontrolki
         }
         private void btn7_Click(object sender, EventArgs e)
         {
-            if (m_enumTrybKlawiatury == EnumTrybKlawiatury.CaspLock_Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Szwedzki_Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Szwedzki_CapsLock)
+            if (this.btn7.Text == "&&")
             {
                 // The label is "&&" so the button displays one ampersand, which means Text cannot
                 // be sent as is; a single "&" has no SendKeys meaning and needs no braces.
@@ -957,11 +956,7 @@ namespace Kontrolki
         }
         private void btn9_Click(object sender, EventArgs e)
         {
-            if (m_enumTrybKlawiatury == EnumTrybKlawiatury.CaspLock_Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Szwedzki_Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Szwedzki_CapsLock
-                )
+            if (this.btn9.Text == "(")
             {
                 // A bare "(" opens a SendKeys group, so it is sent in braces.
                 ObslugaKlawisza(@"{(}");
@@ -973,11 +968,7 @@ namespace Kontrolki
         }
         private void btn0_Click(object sender, EventArgs e)
         {
-            if (m_enumTrybKlawiatury == EnumTrybKlawiatury.CaspLock_Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Szwedzki_Shift ||
-                m_enumTrybKlawiatury == EnumTrybKlawiatury.Szwedzki_CapsLock
-                )
+            if (this.btn0.Text == ")")
             {
                 // A bare ")" closes a SendKeys group, so it is sent in braces.
                 ObslugaKlawisza(@"{)}");
@@ -1085,9 +1076,10 @@ namespace Kontrolki
                 // Only visible TextBox, MaskedTextBox or RichTextBox controls are accepted. A null
                 // result at the end of the tab order fails the type test and is passed back in,
                 // which restarts the search from the first control.
+                Control kontrolkaStartowa = m_kontrolka;
                 m_kontrolka = this.ParentForm.GetNextControl(m_kontrolka, true);
 
-                while ((!(m_kontrolka is TextBox) && !(m_kontrolka is MaskedTextBox) && !(m_kontrolka is RichTextBox)) || !m_kontrolka.Visible)
+                while (m_kontrolka != kontrolkaStartowa && ((!(m_kontrolka is TextBox) && !(m_kontrolka is MaskedTextBox) && !(m_kontrolka is RichTextBox)) || !m_kontrolka.Visible))
                     m_kontrolka = this.ParentForm.GetNextControl(m_kontrolka, true);
 
                 // Focus moves to the new target so the next SendKeys call lands there.
