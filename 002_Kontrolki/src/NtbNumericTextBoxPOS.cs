@@ -168,7 +168,7 @@ namespace Kontrolki
         private void tbTekst_KeyPress(object sender, KeyPressEventArgs e)
         {
             
-            if (e.KeyChar == Convert.ToChar(Keys.Oemcomma) || e.KeyChar == Convert.ToChar(Keys.OemPeriod))
+            if ((e.KeyChar == ',' || e.KeyChar == '.') && e.KeyChar.ToString() != m_strSeparatorDziesietny)
             {
                 SendKeys.Send(m_strSeparatorDziesietny);
                 e.Handled = true;
