@@ -319,13 +319,13 @@ namespace Kontrolki
             }
 
             // The BindingSource filtered on CEN_CzyZablokowany is local to this method. The editor
-            // below is bound to the unfiltered dataSource.
+            // below is bound to this filtered source.
             BindingSource bindingcennik = new BindingSource(dataSource, "");
             // The filter uses DataView expression syntax, so CEN_CzyZablokowany must be a boolean
             // column in the source.
             bindingcennik.Filter = "CEN_CzyZablokowany = false";
 
-            lista.Properties.DataSource = dataSource;
+            lista.Properties.DataSource = bindingcennik;
             lista.Properties.DisplayMember = "CEN_Nazwa";
             lista.Properties.ValueMember = "CEN_ID";
             lista.Properties.PopupFormMinSize = new Size(360, 200);
