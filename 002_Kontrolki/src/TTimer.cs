@@ -19,7 +19,7 @@ namespace Kontrolki
 
         private FrmForm m_form;
 
-        public TTimer(System.ComponentModel.IContainer container) : base() { } 
+        public TTimer(System.ComponentModel.IContainer container) : base(container) { } 
 
         public TTimer(System.ComponentModel.IContainer container, FrmForm form): this(container)
         {
