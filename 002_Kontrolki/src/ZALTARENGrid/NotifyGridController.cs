@@ -114,7 +114,7 @@ namespace Kontrolki.ZALTARENGrid
                 }
 
                 // True when the table has no rows or any row matches EmptyLineFilter.
-                return dataTable.Rows.Count == 0 || ContainsEmptyLines;
+                return (dataTable == null ? _dataSource.Count == 0 : dataTable.Rows.Count == 0) || ContainsEmptyLines;
             }
         }
 
