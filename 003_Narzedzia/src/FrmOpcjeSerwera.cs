@@ -779,7 +779,7 @@ namespace Narzedzia
                     // cbeListaStanowisk_ButtonPressed ("Nazwa  [ Numer]", two spaces before the
                     // bracket). If either format changes alone, picking a station no longer
                     // updates numStanowisko.
-                    if (cbeListaStanowisk.Text.Contains(Convert.ToString(drWiersz["Nazwa"]) + "  [ " + Convert.ToString(Convert.ToInt32(drWiersz["Numer"])) + "]"))
+                    if (Convert.ToString(e.NewValue).Contains(Convert.ToString(drWiersz["Nazwa"]) + "  [ " + Convert.ToString(Convert.ToInt32(drWiersz["Numer"])) + "]"))
                     {
                         numStanowisko.Value = Convert.ToInt32(drWiersz["Numer"]);
                         break;
@@ -920,8 +920,8 @@ namespace Narzedzia
 
                 PobierzListeStanowisk();
 
-                // When the list comes back null, the combo is left as it was.
-                if (dsListaStanowisk != null)
+                // When the list comes back null or without tables, the combo is left as it was.
+                if (dsListaStanowisk != null && dsListaStanowisk.Tables.Count > 0)
                 {
                     cbeListaStanowisk.Properties.Items.Clear();
                     foreach (DataRow drWiersz in dsListaStanowisk.Tables[0].Rows)
