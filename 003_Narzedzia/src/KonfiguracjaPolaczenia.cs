@@ -106,6 +106,7 @@ namespace Narzedzia
                         }
                         catch (System.Exception ex)
                         {
+                            fsKonfiguracjaPlik.Close();
                             Wyjatki.Obsluz(ex, Napisy.Napis("Nie udało się odszyfrować konfiguracji połączenia"));
                             return false;
                         }
