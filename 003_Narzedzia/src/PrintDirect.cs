@@ -136,11 +136,11 @@ namespace Narzedzia
 
             if (PinfoNeeded == 0)
             {
+                ClosePrinter(hPrinter);
                 return PinfoOut;
             }
 
-            IntPtr Pinfo = Marshal.AllocCoTaskMem(PinfoNeeded);
-            Pinfo = Marshal.AllocHGlobal(PinfoNeeded);
+            IntPtr Pinfo = Marshal.AllocHGlobal(PinfoNeeded);
 
             //Pinter to hold the PrinterInfo structure returned.
             PinfoSize = Convert.ToInt32(GetPrinter(hPrinter, 2, Pinfo, PinfoNeeded,
@@ -149,10 +149,14 @@ namespace Narzedzia
             // The bool result was converted to 1 or 0, so 0 means the second call failed.
             if (PinfoSize == 0)
             {
+                Marshal.FreeHGlobal(Pinfo);
+                ClosePrinter(hPrinter);
                 return PinfoOut;
             }
 
             PinfoOut = (PRINTER_INFO_2)Marshal.PtrToStructure(Pinfo, typeof(PRINTER_INFO_2));
+            Marshal.FreeHGlobal(Pinfo);
+            ClosePrinter(hPrinter);
             return PinfoOut;
         }
 
