@@ -268,9 +268,9 @@ namespace Narzedzia
                 // wszystko spróbuj zamknąć, poza zamkniętym połączeniem
                 m_sqlConnection.Close();
             }
-            // The string is built only while ConnectionString is empty, so settings changed after
-            // the first Open are not applied.
-            if (m_sqlConnection.ConnectionString.Length == 0)
+            // The string is rebuilt whenever it differs from the current settings, so settings
+            // changed after the first Open are applied.
+            if (m_sqlConnection.ConnectionString != PodajConnectionString())
                 m_sqlConnection.ConnectionString = PodajConnectionString();
 
             try

@@ -47,6 +47,20 @@ namespace Tests.SQLDostep
         }
 
         [Fact]
+        public void SqlPolaczenie_PoZamknieciuLaczySieZNowoUstawionaBaza()
+        {
+            SqlPolaczenie P = new SqlPolaczenie();
+            string strBaza = P.mBazaDanych;
+            P.mBazaDanych = "master";
+            Assert.True(P.Open());
+            P.Close();
+            P.mBazaDanych = strBaza;
+            Assert.True(P.Open());
+            Assert.Equal(strBaza, P.Connection.Database);
+            P.Close();
+        }
+
+        [Fact]
         public void WykonajProcedure_PrzekazujeParametryIZwracaRETURN_VALUE()
         {
             SqlPolaczenie P = new SqlPolaczenie();
