@@ -67,6 +67,7 @@ namespace Narzedzia
                 MProces.StartInfo.UseShellExecute = false;
                 MProces.StartInfo.RedirectStandardOutput = true;
                 MProces.Start();
+                MProces.BeginOutputReadLine();
 
 
             }
@@ -99,7 +100,7 @@ namespace Narzedzia
         }
         public bool Wykonaj()
         {
-            return this.Wykonaj(string.Empty, 0);
+            return this.Wykonaj(string.Empty);
         }
         public bool Wykonaj(string ParametryStartowe)
         {
