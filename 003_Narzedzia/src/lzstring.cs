@@ -118,7 +118,7 @@ namespace Narzedzia
             int baza = 1;
             while (i >= 0)
             {
-                switch (wejscie.Substring(i, 1))
+                switch (wejscie.Substring(i, 1).ToUpperInvariant())
                 {
                     case "0":
                         licznik = 0;
@@ -168,6 +168,8 @@ namespace Narzedzia
                     case "F":
                         licznik = 15;
                         break;
+                    default:
+                        throw new FormatException("Niepoprawny znak w zapisie hex: " + wejscie.Substring(i, 1));
                 }
                 wynik = wynik + (licznik * baza);
                 baza = baza * 16;
