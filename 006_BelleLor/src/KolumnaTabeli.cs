@@ -34,10 +34,14 @@ namespace BelleLor
         /// <returns></returns>
         public static bool CzyKolumnaTekstowa(KolumnaTabeli kolumna)
         {
-            // The comparison is exact and case-sensitive. Types such as "varchar", or names in
-            // capitals, do not count as text.
-            return (kolumna.Typ == "nchar" || kolumna.Typ == "nvarchar" || kolumna.Typ == "ntext" ||
-                kolumna.Typ == "char" || kolumna.Typ == "text");
+            // The comparison ignores case.
+            return (CzyTyp(kolumna, "nchar") || CzyTyp(kolumna, "nvarchar") || CzyTyp(kolumna, "ntext") ||
+                CzyTyp(kolumna, "char") || CzyTyp(kolumna, "varchar") || CzyTyp(kolumna, "text"));
+        }
+
+        private static bool CzyTyp(KolumnaTabeli kolumna, string typ)
+        {
+            return string.Equals(kolumna.Typ, typ, StringComparison.OrdinalIgnoreCase);
         }
         #region propki
         public string Nazwa
