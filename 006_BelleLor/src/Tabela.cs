@@ -234,15 +234,22 @@ namespace BelleLor
         /// <returns>Zwraca sklonowany obiekt tabeli</returns>
         public object Clone()
         {
-            // The sorted column list, the key column name, the Identity flag and the custom save
-            // procedure are not copied, so ListaKolumn and CzyMaKolumneIdentity on a clone behave
-            // as if it had no columns.
+            // The sorted column list refers to the same cloned column objects as Kolumny.
             Tabela tabela = new Tabela();
             tabela.Nazwa = Nazwa;
+            tabela.m_PK = m_PK;
+            tabela.m_niestandardowyZapis = m_niestandardowyZapis;
+            tabela.m_czyMaKolumneIdentity = m_czyMaKolumneIdentity;
 
             foreach (KeyValuePair< string, KolumnaTabeli> kolumna in Kolumny)
             {
                 tabela.Kolumny.Add(kolumna.Key, (KolumnaTabeli)kolumna.Value.Clone());
+            }
+            foreach (KeyValuePair<int, KolumnaTabeli> kolumna in PosortowaneKolumny)
+            {
+                tabela.PosortowaneKolumny.Add(kolumna.Key, tabela.Kolumny.ContainsKey(kolumna.Value.Nazwa)
+                    ? tabela.Kolumny[kolumna.Value.Nazwa]
+                    : (KolumnaTabeli)kolumna.Value.Clone());
             }
             foreach (KeyValuePair< string, KluczObcy> klucz in KluczeObce)
             {
