@@ -166,7 +166,7 @@ namespace BelleLor
       {
         List<string> listaOstrzezenZgodnosciBaz = mSprawdzZgodnoscBaz(tabeleSlownikowe, strukturaBazaLokalna, strukturaBazaZdalna);
 
-        if (listaOstrzezenZgodnosciBaz.Count > 0)
+        if (listaOstrzezenZgodnosciBaz != null && listaOstrzezenZgodnosciBaz.Count > 0)
         {
           m_log.Debuggowanie("Wykryto różnice w strukturach baz");
           for (int i = 0; i < listaOstrzezenZgodnosciBaz.Count; i++)
@@ -205,7 +205,7 @@ namespace BelleLor
       {
         List<string> listaOstrzezenZgodnosciBaz = mSprawdzZgodnoscBaz(tabeleTransakcyjne, strukturaBazaLokalna, strukturaBazaZdalna);
 
-        if (listaOstrzezenZgodnosciBaz.Count > 0)
+        if (listaOstrzezenZgodnosciBaz != null && listaOstrzezenZgodnosciBaz.Count > 0)
         {
           m_log.Debuggowanie("Wykryto różnice w strukturach baz");
           for (int i = 0; i < listaOstrzezenZgodnosciBaz.Count; i++)
@@ -495,6 +495,10 @@ namespace BelleLor
       for (int i = 0; i < petlaBlob; i++)
       {
         listaRekordow = serwerZrodlowy.PodajRekordyDoSynchronizacji(tabela, serwerDocelowy.Konfiguracja.TypStanowiska, serwerDocelowy.Konfiguracja.NrStanowiska, bCzyBlob ? 1 : 0);
+        if (listaRekordow == null)
+        {
+          listaRekordow = new List<DataRow>();
+        }
         m_log.Debuggowanie(String.Format(Napisy.Napis(etykieta + " - dla tabeli {0} znaleziono {1} rekordów do przesłania"), tabela.TAM_TabelaNazwa, listaRekordow.Count));
         if (listaRekordow != null && listaRekordow.Count > 0)
         {
