@@ -243,9 +243,9 @@ namespace SQLDostep
         /// <returns></returns>
         public static byte PobierzIDPierwszegoPosilku()
         {
-            // Reload is tried only when the set is null. A set emptied by Wyczysc is not null, so
-            // it is not refetched here and the method yields 0.
-            if (POS_Posilki == null)
+            // Reload is tried when the set is null or holds no rows, so a set emptied by Wyczysc
+            // is refetched here.
+            if (POS_Posilki == null || POS_Posilki.Tables.Count == 0 || POS_Posilki.Tables[0].Rows.Count == 0)
             {
                 SqlKomendy.PobierzPosilki(new SqlPolaczenie());
                 if (POS_Posilki == null)
