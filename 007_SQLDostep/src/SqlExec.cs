@@ -579,6 +579,7 @@ namespace SQLDostep
                         catch (Exception)
                         {
                             ZwolnijSemafor(p_sqlPolaczenie);
+                            throw;
                         }
                         finally
                         {
