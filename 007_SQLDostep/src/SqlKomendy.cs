@@ -202,7 +202,7 @@ namespace SQLDostep
                   {
                       for (int a = 0; a < DR.ItemArray.Length; a++)
                       {
-                          DRS[0].ItemArray[a] = DR.ItemArray[a];
+                          DRS[0][a] = DR.ItemArray[a];
                       }
                   }
                   else
