@@ -88,9 +88,10 @@ namespace SQLDostep
                             PingBuffer[i] = (byte)(i + 1);
                         }
                         System.Net.NetworkInformation.PingReply PingReply = null;
-                        // This Send call sits outside the try block below, so an exception thrown
-                        // here is not handled by this method and reaches the caller.
-                        PingReply = PingtworkSniffer.Send(strIpserwera, PingTimeoutMS, PingBuffer, PingOptions);
+                        // A PingException thrown by this Send call is treated as an unanswered
+                        // ping.
+                        try { PingReply = PingtworkSniffer.Send(strIpserwera, PingTimeoutMS, PingBuffer, PingOptions); }
+                        catch (System.Net.NetworkInformation.PingException) { m_dtOstatniaNieudanaProbaPolaczenia = DateTime.Now; return false; }
                         // An unanswered ping records the failure time, so later calls return false
                         // until the reconnect wait has passed.
                         if (PingReply.Status != System.Net.NetworkInformation.IPStatus.Success)
