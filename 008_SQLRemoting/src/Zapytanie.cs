@@ -149,7 +149,7 @@ namespace SQLRemoting
                         {
                             if (WyrazyZapytania[i].Length > 0)
                             {
-                                if (WyrazyNazw.Length > i) { NazwaZapytania = WyrazyNazw[i]; }
+                                if (WyrazyNazw.Length > i && WyrazyNazw[i].Length > 0) { NazwaZapytania = WyrazyNazw[i]; }
                                 else
                                 {
                                     NazwaZapytania = "TWNr" + i.ToString().Trim();

@@ -100,6 +100,12 @@ namespace Tests.Remoting
             Assert.NotNull(ds);
             Assert.Equal("Mleko", ds.Tables["Towary"].Rows[1]["Nazwa"]);
             Assert.Equal(2, Convert.ToInt32(ds.Tables["TWNr1"].Rows[0]["Ile"]));
+
+            // An empty name takes the default one, as a missing name does.
+            ds = SQLRemotingUser.ZapytanieSQL("SELECT ID FROM Towar WHERE ID = 1|SELECT ID FROM Towar WHERE ID = 2", "|Drugi");
+            Assert.NotNull(ds);
+            Assert.Equal(1, Convert.ToInt32(ds.Tables["TWNr0"].Rows[0]["ID"]));
+            Assert.Equal(2, Convert.ToInt32(ds.Tables["Drugi"].Rows[0]["ID"]));
         }
 
         [Fact]
