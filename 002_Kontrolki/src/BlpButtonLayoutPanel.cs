@@ -14,7 +14,7 @@ namespace Kontrolki
   /// </summary>
   public class BlpButtonLayoutPanel : PanPanel
   {
-    private BlpButtonLayoutPanel.OnClickPanelEventHandler ap;
+    private BlpButtonLayoutPanel.OnClickPanelEventHandler m_clickPanel;
     private bool m_bCzyTlp;
     private int m_iIloscPaneli;
     /// <summary>
@@ -29,11 +29,11 @@ namespace Kontrolki
     {
       [MethodImpl(MethodImplOptions.Synchronized)] add
       {
-        this.ap += value;
+        this.m_clickPanel += value;
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
-        this.ap -= value;
+        this.m_clickPanel -= value;
       }
     }
 
@@ -74,9 +74,9 @@ namespace Kontrolki
 
     private void BlpButtonLayoutPanel_ClickPanel(object sender, EventArgs ea)
     {
-      if (this.ap == null)
+      if (this.m_clickPanel == null)
         return;
-      this.ap((object) this, new CancelEventArgs());
+      this.m_clickPanel(this, new CancelEventArgs());
     }
 
     /// <summary>
@@ -106,12 +106,12 @@ namespace Kontrolki
     {
       if (this.m_bCzyTlp)
       {
-        this.m_alListaPaneli.Add((object) new TlpTableLayoutPanel());
+        this.m_alListaPaneli.Add(new TlpTableLayoutPanel());
         ((TlpTableLayoutPanel) this.m_alListaPaneli[this.m_alListaPaneli.Count - 1]).Padding = new Padding(0);
         ((TlpTableLayoutPanel) this.m_alListaPaneli[this.m_alListaPaneli.Count - 1]).GrowStyle = TableLayoutPanelGrowStyle.AddRows;
       }
       else
-        this.m_alListaPaneli.Add((object) new BlpButtonLayoutPanel());
+        this.m_alListaPaneli.Add(new BlpButtonLayoutPanel());
       ((Control) this.m_alListaPaneli[this.m_alListaPaneli.Count - 1]).Enabled = true;
       ((Control) this.m_alListaPaneli[this.m_alListaPaneli.Count - 1]).BackColor = this.BackColor;
       ((Control) this.m_alListaPaneli[this.m_alListaPaneli.Count - 1]).Size = this.Size;
@@ -222,29 +222,29 @@ namespace Kontrolki
         {
           if (p_kontrolki.Count <= 0)
             return;
-          int Width = p_kontrolki[0].Width;
-          int Height = p_kontrolki[0].Height;
+          int iSzerokosc = p_kontrolki[0].Width;
+          int iWysokosc = p_kontrolki[0].Height;
           // Grid size is rounded to the nearest whole number: a height of 250 with 60-high buttons
           // gives Math.Round(4.17) = 4 rows. Any errors, including a zero size, are swallowed by
           // the empty catch.
-          int num1 = (int) Math.Round((Decimal) this.Height / (Decimal) Height);
-          int num2 = (int) Math.Round((Decimal) this.Width / (Decimal) Width);
+          int iWierszy = (int) Math.Round((Decimal) this.Height / (Decimal) iWysokosc);
+          int iKolumn = (int) Math.Round((Decimal) this.Width / (Decimal) iSzerokosc);
           TlpTableLayoutPanel pPanel = (TlpTableLayoutPanel) this.PobierzOstatniPanel();
-          pPanel.RowCount = num1;
-          pPanel.ColumnCount = num2;
-          Control[] kontrolkiDoTlp = new Control[num1 * num2];
-          int index1 = 0;
-          int index2 = 0;
+          pPanel.RowCount = iWierszy;
+          pPanel.ColumnCount = iKolumn;
+          Control[] kontrolkiDoTlp = new Control[iWierszy * iKolumn];
+          int iNumerKontrolki = 0;
+          int iIndeksNaStronie = 0;
           using (System.Collections.Generic.List<Control>.Enumerator enumerator = p_kontrolki.GetEnumerator())
           {
             while (enumerator.MoveNext())
             {
               Control current = enumerator.Current;
               current.Margin = new Padding(this.m_iOdstepX, this.m_iOdstepY, this.m_iOdstepX, this.m_iOdstepY);
-              ++index1;
+              ++iNumerKontrolki;
               // After every rows×columns controls the full page is committed and a new one
               // started; for a 4×3 grid the 13th control opens page 2.
-              if (index1 - 1 > 0 && (index1 - 1) % (num1 * num2) == 0)
+              if (iNumerKontrolki - 1 > 0 && (iNumerKontrolki - 1) % (iWierszy * iKolumn) == 0)
               {
                 pPanel.SuspendLayout();
                 // The last page's array can contain null slots after the final control.
@@ -252,13 +252,13 @@ namespace Kontrolki
                 pPanel.ResumeLayout();
                 this.DodajPanel();
                 pPanel = (TlpTableLayoutPanel) this.PobierzOstatniPanel();
-                pPanel.RowCount = num1;
-                pPanel.ColumnCount = num2;
-                kontrolkiDoTlp = new Control[num1 * num2];
-                index2 = 0;
+                pPanel.RowCount = iWierszy;
+                pPanel.ColumnCount = iKolumn;
+                kontrolkiDoTlp = new Control[iWierszy * iKolumn];
+                iIndeksNaStronie = 0;
               }
-              kontrolkiDoTlp[index2] = current;
-              ++index2;
+              kontrolkiDoTlp[iIndeksNaStronie] = current;
+              ++iIndeksNaStronie;
             }
           }
           pPanel.SuspendLayout();
@@ -272,7 +272,7 @@ namespace Kontrolki
       else
       {
         Point point = new Point(0, 0);
-        int num = 0;
+        int iWysokoscWiersza = 0;
         int index = 0;
         while (index < p_kontrolki.Count)
         {
@@ -286,8 +286,8 @@ namespace Kontrolki
               p_kontrolki[index].Location = point;
               this.PobierzOstatniPanel().Controls.Add(p_kontrolki[index]);
               point.X = point.X + p_kontrolki[index].Width + p_iOdstepX;
-              if (p_kontrolki[index].Height >= num)
-                num = p_kontrolki[index].Height;
+              if (p_kontrolki[index].Height >= iWysokoscWiersza)
+                iWysokoscWiersza = p_kontrolki[index].Height;
               ++index;
             }
             else
@@ -299,8 +299,8 @@ namespace Kontrolki
           else
           {
             point.X = 0;
-            point.Y = point.Y + num + p_iOdstepY;
-            num = 0;
+            point.Y = point.Y + iWysokoscWiersza + p_iOdstepY;
+            iWysokoscWiersza = 0;
           }
         }
       }
@@ -312,14 +312,14 @@ namespace Kontrolki
     /// </summary>
     public void DodajKontrolki(System.Collections.Generic.List<Control> p_kontrolki)
     {
-      int pokFontBezp = this.PobierzNumerWyswietlanegoPanela();
-      System.Collections.Generic.List<Control> p_kontrolki1 = new System.Collections.Generic.List<Control>();
+      int iNumerPanela = this.PobierzNumerWyswietlanegoPanela();
+      System.Collections.Generic.List<Control> kontrolkiWszystkie = new System.Collections.Generic.List<Control>();
       for (int index = 1; index <= this.m_iIloscPaneli; ++index)
       {
         // The controls are detached before WyczyscListePaneli runs, because it disposes whatever
         // the pages still contain.
         foreach (Control control in ((Panel) this.m_alListaPaneli[index - 1]).Controls)
-          p_kontrolki1.Add(control);
+          kontrolkiWszystkie.Add(control);
       }
       for (int t_iNumerPanela = 1; t_iNumerPanela <= this.m_iIloscPaneli; ++t_iNumerPanela)
       {
@@ -327,25 +327,25 @@ namespace Kontrolki
           ((Panel) this.m_alListaPaneli[t_iNumerPanela - 1]).Controls.RemoveAt(0);
       }
       for (int index = 0; index < p_kontrolki.Count; ++index)
-        p_kontrolki1.Add(p_kontrolki[index]);
+        kontrolkiWszystkie.Add(p_kontrolki[index]);
       this.WyczyscListePaneli();
       this.DodajPanel();
-      this.WypelnijPanel(this.m_iOdstepX, this.m_iOdstepY, p_kontrolki1);
-      p_kontrolki1.Clear();
-      if (pokFontBezp > this.PobierzIloscPaneli())
+      this.WypelnijPanel(this.m_iOdstepX, this.m_iOdstepY, kontrolkiWszystkie);
+      kontrolkiWszystkie.Clear();
+      if (iNumerPanela > this.PobierzIloscPaneli())
         this.PokazPoNumerze(this.PobierzIloscPaneli());
       else
-        this.PokazPoNumerze(pokFontBezp);
+        this.PokazPoNumerze(iNumerPanela);
     }
 
     public void PrzebudujPanelPozostawWidoczne()
     {
       int t_iNumerPanela = this.PobierzNumerWyswietlanegoPanela();
-      System.Collections.Generic.List<Control> p_kontrolki = new System.Collections.Generic.List<Control>();
+      System.Collections.Generic.List<Control> kontrolkiWszystkie = new System.Collections.Generic.List<Control>();
       for (int index = 1; index <= this.m_iIloscPaneli; ++index)
       {
         foreach (Control control in ((Panel) this.m_alListaPaneli[index - 1]).Controls)
-          p_kontrolki.Add(control);
+          kontrolkiWszystkie.Add(control);
       }
       for (int index = 1; index <= this.m_iIloscPaneli; ++index)
       {
@@ -354,8 +354,8 @@ namespace Kontrolki
       }
       this.WyczyscListePaneli();
       this.DodajPanel();
-      this.WypelnijPanel(this.m_iOdstepX, this.m_iOdstepY, p_kontrolki);
-      p_kontrolki.Clear();
+      this.WypelnijPanel(this.m_iOdstepX, this.m_iOdstepY, kontrolkiWszystkie);
+      kontrolkiWszystkie.Clear();
       if (t_iNumerPanela > this.PobierzIloscPaneli())
         this.PokazPoNumerze(this.PobierzIloscPaneli());
       else
@@ -373,63 +373,61 @@ namespace Kontrolki
       this.m_iOdstepY = iOdstepY;
       if (this.m_bCzyTlp && kontrolki.Count > 0)
       {
-        int Width = kontrolki[0].Width;
-        int Height = kontrolki[0].Height;
-        int num1 = (int) Math.Round((Decimal) this.Height / (Decimal) Height);
-        int num2 = (int) Math.Round((Decimal) this.Width / (Decimal) Width);
-        System.Collections.Generic.List<Control> p_kontrolki = new System.Collections.Generic.List<Control>();
-        int num3 = 0;
-        foreach (Control control1 in kontrolki)
+        int iSzerokosc = kontrolki[0].Width;
+        int iWysokosc = kontrolki[0].Height;
+        int iWierszy = (int) Math.Round((Decimal) this.Height / (Decimal) iWysokosc);
+        int iKolumn = (int) Math.Round((Decimal) this.Width / (Decimal) iSzerokosc);
+        System.Collections.Generic.List<Control> kontrolkiZPrzyciskami = new System.Collections.Generic.List<Control>();
+        foreach (Control kontrolka in kontrolki)
         {
-          ++num3;
           // In table mode a ">>" and "<<" pair is inserted whenever the next item would take the
           // last cell of a page, so each page ends with ">>" and each later page starts with "<<".
-          if ((p_kontrolki.Count + 1) % (num1 * num2) == 0)
+          if ((kontrolkiZPrzyciskami.Count + 1) % (iWierszy * iKolumn) == 0)
           {
-            Control control2;
-            Control control3;
-            switch (control1.GetType().Name)
+            Control btnNastepny;
+            Control btnPoprzedni;
+            switch (kontrolka.GetType().Name)
             {
               case "BtnButtonPOS":
-                control2 = (Control) new BtnButtonPOS();
-                control3 = (Control) new BtnButtonPOS();
+                btnNastepny = new BtnButtonPOS();
+                btnPoprzedni = new BtnButtonPOS();
                 break;
               case "BtnDataButton":
-                control2 = (Control) new BtnDataButton();
-                control3 = (Control) new BtnDataButton();
+                btnNastepny = new BtnDataButton();
+                btnPoprzedni = new BtnDataButton();
                 break;
               default:
-                control2 = (Control) new BtnButton();
-                control3 = (Control) new BtnButton();
+                btnNastepny = new BtnButton();
+                btnPoprzedni = new BtnButton();
                 break;
             }
-            control2.Size = new Size(control1.Width, control1.Height);
-            control2.Text = ">>";
-            control2.Visible = true;
-            control2.Font = control1.Font;
-            control2.Click += new EventHandler(this.btnNext_Click);
-            p_kontrolki.Add(control2);
-            control3.Size = new Size(control1.Width, control1.Height);
-            control3.Text = "<<";
-            control3.Visible = true;
-            control3.Font = control1.Font;
-            control3.Click += new EventHandler(this.btnPrev_Click);
-            p_kontrolki.Add(control3);
+            btnNastepny.Size = new Size(kontrolka.Width, kontrolka.Height);
+            btnNastepny.Text = ">>";
+            btnNastepny.Visible = true;
+            btnNastepny.Font = kontrolka.Font;
+            btnNastepny.Click += new EventHandler(this.btnNext_Click);
+            kontrolkiZPrzyciskami.Add(btnNastepny);
+            btnPoprzedni.Size = new Size(kontrolka.Width, kontrolka.Height);
+            btnPoprzedni.Text = "<<";
+            btnPoprzedni.Visible = true;
+            btnPoprzedni.Font = kontrolka.Font;
+            btnPoprzedni.Click += new EventHandler(this.btnPrev_Click);
+            kontrolkiZPrzyciskami.Add(btnPoprzedni);
           }
-          p_kontrolki.Add(control1);
+          kontrolkiZPrzyciskami.Add(kontrolka);
         }
-        this.WypelnijPanel(iOdstepX, iOdstepY, p_kontrolki);
+        this.WypelnijPanel(iOdstepX, iOdstepY, kontrolkiZPrzyciskami);
       }
       else if (!this.m_bCzyTlp)
       {
-        Control control1 = this.PobierzOstatniPanel();
+        Control pStrona = this.PobierzOstatniPanel();
         Point point = new Point(0, 0);
-        int num = 0;
+        int iWysokoscWiersza = 0;
         if (kontrolki.Count > 0)
         {
           string name = kontrolki[0].GetType().Name;
-          int Width = kontrolki[0].Width;
-          int Height = kontrolki[0].Height;
+          int iSzerokosc = kontrolki[0].Width;
+          int iWysokosc = kontrolki[0].Height;
           int index = 0;
           while (index < kontrolki.Count)
           {
@@ -437,72 +435,72 @@ namespace Kontrolki
             // When neither another column nor another row fits and items remain, ">>" goes in the
             // last slot and "<<" opens the next page. index is never 0 here unless the page holds
             // only one cell, and in that case index - 1 is out of range.
-            if (point.X + 2 * Width + iOdstepX > this.Width && point.Y + 2 * Height + iOdstepY > this.Height && index + 1 < kontrolki.Count)
+            if (point.X + 2 * iSzerokosc + iOdstepX > this.Width && point.Y + 2 * iWysokosc + iOdstepY > this.Height && index + 1 < kontrolki.Count)
             {
-              Control control2;
-              Control control3;
+              Control btnNastepny;
+              Control btnPoprzedni;
               switch (name)
               {
                 case "BtnButtonPOS":
-                  control2 = (Control) new BtnButtonPOS();
-                  control3 = (Control) new BtnButtonPOS();
+                  btnNastepny = new BtnButtonPOS();
+                  btnPoprzedni = new BtnButtonPOS();
                   break;
                 case "BtnDataButton":
-                  control2 = (Control) new BtnDataButton();
-                  control3 = (Control) new BtnDataButton();
+                  btnNastepny = new BtnDataButton();
+                  btnPoprzedni = new BtnDataButton();
                   break;
                 default:
-                  control2 = (Control) new BtnButton();
-                  control3 = (Control) new BtnButton();
+                  btnNastepny = new BtnButton();
+                  btnPoprzedni = new BtnButton();
                   break;
               }
-              control2.Size = new Size(Width, Height);
-              control2.Text = ">>";
-              control2.Visible = true;
-              control2.Location = point;
-              control2.Font = kontrolki[index - 1].Font;
-              control2.Click += new EventHandler(this.btnNext_Click);
-              control1.Controls.Add(control2);
-              point.X = point.X + Width + iOdstepX;
-              if (Height >= num)
-                num = Height;
-              control3.Size = new Size(Width, Height);
-              control3.Text = "<<";
-              control3.Visible = true;
+              btnNastepny.Size = new Size(iSzerokosc, iWysokosc);
+              btnNastepny.Text = ">>";
+              btnNastepny.Visible = true;
+              btnNastepny.Location = point;
+              btnNastepny.Font = kontrolki[index - 1].Font;
+              btnNastepny.Click += new EventHandler(this.btnNext_Click);
+              pStrona.Controls.Add(btnNastepny);
+              point.X = point.X + iSzerokosc + iOdstepX;
+              if (iWysokosc >= iWysokoscWiersza)
+                iWysokoscWiersza = iWysokosc;
+              btnPoprzedni.Size = new Size(iSzerokosc, iWysokosc);
+              btnPoprzedni.Text = "<<";
+              btnPoprzedni.Visible = true;
               this.DodajPanel();
-              control1 = this.PobierzOstatniPanel();
+              pStrona = this.PobierzOstatniPanel();
               point = new Point(0, 0);
-              control3.Location = point;
-              control3.Font = kontrolki[index - 1].Font;
-              control3.Click += new EventHandler(this.btnPrev_Click);
-              control1.Controls.Add(control3);
-              point.X = point.X + Width + iOdstepX;
-              if (Height >= num)
-                num = Height;
+              btnPoprzedni.Location = point;
+              btnPoprzedni.Font = kontrolki[index - 1].Font;
+              btnPoprzedni.Click += new EventHandler(this.btnPrev_Click);
+              pStrona.Controls.Add(btnPoprzedni);
+              point.X = point.X + iSzerokosc + iOdstepX;
+              if (iWysokosc >= iWysokoscWiersza)
+                iWysokoscWiersza = iWysokosc;
             }
-            else if (point.X + Width <= this.Width || point.X == 0)
+            else if (point.X + iSzerokosc <= this.Width || point.X == 0)
             {
-              if (point.Y + Height <= this.Height || point.Y == 0)
+              if (point.Y + iWysokosc <= this.Height || point.Y == 0)
               {
                 ctrl.Location = point;
-                control1.Controls.Add(ctrl);
-                point.X = point.X + Width + iOdstepX;
-                if (Height >= num)
-                  num = Height;
+                pStrona.Controls.Add(ctrl);
+                point.X = point.X + iSzerokosc + iOdstepX;
+                if (iWysokosc >= iWysokoscWiersza)
+                  iWysokoscWiersza = iWysokosc;
                 ++index;
               }
               else
               {
                 this.DodajPanel();
-                control1 = this.PobierzOstatniPanel();
+                pStrona = this.PobierzOstatniPanel();
                 point = new Point(0, 0);
               }
             }
             else
             {
               point.X = 0;
-              point.Y = point.Y + num + iOdstepY;
-              num = 0;
+              point.Y = point.Y + iWysokoscWiersza + iOdstepY;
+              iWysokoscWiersza = 0;
             }
           }
         }
@@ -520,18 +518,18 @@ namespace Kontrolki
       {
         while (this.Controls.Count > 0)
         {
-          Control control1 = this.Controls[0];
-          control1.Visible = false;
-          while (control1.Controls.Count > 0)
+          Control pStrona = this.Controls[0];
+          pStrona.Visible = false;
+          while (pStrona.Controls.Count > 0)
           {
-            Control control2 = control1.Controls[0];
-            control2.Visible = false;
-            control1.Controls.Remove(control2);
-            control2.Dispose();
+            Control kontrolka = pStrona.Controls[0];
+            kontrolka.Visible = false;
+            pStrona.Controls.Remove(kontrolka);
+            kontrolka.Dispose();
           }
-          control1.Controls.Clear();
-          this.Controls.Remove(control1);
-          control1.Dispose();
+          pStrona.Controls.Clear();
+          this.Controls.Remove(pStrona);
+          pStrona.Dispose();
         }
       }
       catch
