@@ -18,9 +18,9 @@ namespace Kontrolki
         /// </summary>
         public event EventHandler _eventZmianaTekstu
         {
-            // Subscribers are kept in the private delegate am, which is raised on every text edit.
-            add { am += value; }
-            remove { am -= value; }
+            // Subscribers are kept in the private delegate m_zmianaTekstu, which is raised on every text edit.
+            add { m_zmianaTekstu += value; }
+            remove { m_zmianaTekstu -= value; }
         }
 
 
@@ -28,7 +28,7 @@ namespace Kontrolki
 
 
         #region Zmienne i Obiekty
-        EventHandler am;//Event rozszerzający TextChanged Event... Napojenie sie na wydarzenie textChanged outboxa           
+        EventHandler m_zmianaTekstu;//Event rozszerzający TextChanged Event... Napojenie sie na wydarzenie textChanged outboxa           
 
         /// <summary>
         /// Obiekt do zarzadzania wzorcami na wejściu z klawiatury
@@ -265,10 +265,10 @@ namespace Kontrolki
         /// <param name="e"></param>
         private void tbTekst_Properties_EditValueChanged(object sender, EventArgs e)
         {
-            if (am != null)//Jak ktos na event napiął to rzuci się "sygnał"
+            if (m_zmianaTekstu != null)//Jak ktos na event napiął to rzuci się "sygnał"
             {
                 // The form, not the text box, is passed as the sender.
-                am(this, e);
+                m_zmianaTekstu(this, e);
             }
         }
         #endregion Metody

@@ -27,8 +27,8 @@ namespace Narzedzia
                 NazwaZlotych = NazwaZlotych.Substring(0, NazwaZlotych.Length - 3);
                 Nazwa = slownie(Trojka, a) + Nazwa;
             }
-            decimal QqQ = Math.Abs(p_dKwota) * 100.0M;
-            int Groszki = Convert.ToInt32(QqQ % 100.0M);
+            decimal dKwotaWGroszach = Math.Abs(p_dKwota) * 100.0M;
+            int Groszki = Convert.ToInt32(dKwotaWGroszach % 100.0M);
             string NazwaGroszy = Groszki.ToString();
             while (NazwaGroszy.Length < 2) NazwaGroszy = "0" + NazwaGroszy;
             return ((p_dKwota < 0M) ? "- " : "") + Nazwa + " " + p_strWaluta + " " + NazwaGroszy + "/100";

@@ -46,7 +46,7 @@ namespace Narzedzia
         }
         public bool Wykonaj(string ParametryStartowe, int CzasZalozonyWSekundach)
         {
-            int QqQ;
+            int iCzasOczekiwania;
             Process MProces = new Process();
             try
             {
@@ -78,7 +78,7 @@ namespace Narzedzia
             }
 
 
-            for (QqQ = 0; !MProces.HasExited && QqQ < CzasZalozonyWSekundach * 1000; QqQ = QqQ + 300)
+            for (iCzasOczekiwania = 0; !MProces.HasExited && iCzasOczekiwania < CzasZalozonyWSekundach * 1000; iCzasOczekiwania = iCzasOczekiwania + 300)
             {
                 Thread.Sleep(300);
             }

@@ -77,7 +77,7 @@ namespace SQLDostep
                     // still runs.
                     if (strIpserwera.Length > 0)
                     {
-                        System.Net.NetworkInformation.Ping PingtworkSniffer = new System.Net.NetworkInformation.Ping();
+                        System.Net.NetworkInformation.Ping PingSerwera = new System.Net.NetworkInformation.Ping();
                         System.Net.NetworkInformation.PingOptions PingOptions = new System.Net.NetworkInformation.PingOptions();
                         PingOptions.DontFragment = true;
                         // 32-byte payload filled with the values 1 to 32, sent with DontFragment
@@ -90,7 +90,7 @@ namespace SQLDostep
                         System.Net.NetworkInformation.PingReply PingReply = null;
                         // A PingException thrown by this Send call is treated as an unanswered
                         // ping.
-                        try { PingReply = PingtworkSniffer.Send(strIpserwera, PingTimeoutMS, PingBuffer, PingOptions); }
+                        try { PingReply = PingSerwera.Send(strIpserwera, PingTimeoutMS, PingBuffer, PingOptions); }
                         catch (System.Net.NetworkInformation.PingException) { m_dtOstatniaNieudanaProbaPolaczenia = DateTime.Now; return false; }
                         // An unanswered ping records the failure time, so later calls return false
                         // until the reconnect wait has passed.
