@@ -3,7 +3,7 @@ namespace Kontrolki.ZALTARENGrid.ArgumentyZdarzen
   /// <summary>
   /// Row change notice that also names the column that changed.
   /// </summary>
-  public class NotifyCellChangedEventArgs : NotifyRowChangedEventArgs
+  public partial class NotifyCellChangedEventArgs : NotifyRowChangedEventArgs
   {
     /// <summary>
     /// A single shared instance whose column name is null and whose row data comes from the base's

@@ -3,7 +3,7 @@ namespace Kontrolki.ZALTARENGrid.ArgumentyZdarzen
     /// <summary>
     /// Carries the old and new values of a cell edit.
     /// </summary>
-    public class NotifyCellChangedEventArgs
+    public partial class NotifyCellChangedEventArgs
     {
         private int rowIndex;
         private string nazwaKolumny;
