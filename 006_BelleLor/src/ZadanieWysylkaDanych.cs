@@ -513,8 +513,8 @@ namespace BelleLor
         count = 0;
 
         bool przeslijZalezneOdroczone = false;
-        // Two passes over the same rows. The first sends only rows with STATUS 2, the second sends
-        // all other rows.
+        // Two passes over the same rows. The first sends only deleted rows (STATUS 2), the second
+        // sends all other rows.
         for (int a = 0; a < 2; a++)
         {
           przeslijZalezneOdroczone = a == 0;
@@ -528,9 +528,9 @@ namespace BelleLor
             foreach (DataRow rekord in listaRekordow)
             {
               // A null or zero KOMUNIKACJASTATUS marks a row not yet handled.
-              if (Convert.IsDBNull(rekord[Stale.KOMUNIKACJASTATUS]) || Convert.ToInt32(rekord[Stale.KOMUNIKACJASTATUS]) == 0)
+              if (Convert.IsDBNull(rekord[Stale.KOMUNIKACJASTATUS]) || Convert.ToInt32(rekord[Stale.KOMUNIKACJASTATUS]) == (int)EnumStatusWysylki.Brak)
               {
-                if (przeslijZalezneOdroczone == (Convert.ToInt32(rekord[Stale.STATUS]) == 2))
+                if (przeslijZalezneOdroczone == (Convert.ToInt32(rekord[Stale.STATUS]) == (int)EnumStatusWiersza.Usuniety))
                 {
                   string komunikat = "";
                   string komunikatStatus = "";
