@@ -25,7 +25,7 @@ namespace SQLDostepPrzyklad
 
         /// <summary>
         /// Starts the stand-in on a free port with its data in p_strFolder, makes the database
-        /// p_strBaza with the schema and SqlBlokady's (007_SQLDostep/sql/SqlBlokady.sql, copied beside
+        /// p_strBaza with the schema and SqlBlokady's (SQLDostep/sql/SqlBlokady.sql, copied beside
         /// this program; its batches end at GO lines) and points KonfiguracjaPolaczenia (new SqlPolaczenie) at it.
         /// </summary>
         public static void UtworzBaze(string p_strFolder, string p_strBaza)
