@@ -500,7 +500,7 @@ namespace BelleLor
           listaRekordow = new List<DataRow>();
         }
         m_log.Debuggowanie(String.Format(Napisy.Napis(etykieta + " - dla tabeli {0} znaleziono {1} rekordów do przesłania"), tabela.TAM_TabelaNazwa, listaRekordow.Count));
-        if (listaRekordow != null && listaRekordow.Count > 0)
+        if (listaRekordow.Count > 0)
         {
           m_log.Informacja(String.Format(Napisy.Napis(etykieta + " - dla tabeli {0} znaleziono {1} rekordów do przesłania"), tabela.TAM_TabelaNazwa, listaRekordow.Count));
         }
