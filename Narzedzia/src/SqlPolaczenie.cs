@@ -268,10 +268,9 @@ namespace Narzedzia
                 // wszystko spróbuj zamknąć, poza zamkniętym połączeniem
                 m_sqlConnection.Close();
             }
-            // The string is rebuilt whenever it differs from the current settings, so settings
-            // changed after the first Open are applied.
-            if (m_sqlConnection.ConnectionString != PodajConnectionString())
-                m_sqlConnection.ConnectionString = PodajConnectionString();
+            // The string is built from the current settings before every Open, so settings changed
+            // after the first Open are applied.
+            m_sqlConnection.ConnectionString = PodajConnectionString();
 
             try
             {
