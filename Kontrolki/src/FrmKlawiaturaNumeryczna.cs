@@ -18,7 +18,8 @@ namespace Kontrolki
         /// </summary>
         public event EventHandler _eventZmianaTekstu
         {
-            // Subscribers are kept in the private delegate m_zmianaTekstu, which is raised on every text edit.
+            // Subscribers are kept in the private delegate m_zmianaTekstu, which is raised on every
+            // text edit.
             add { m_zmianaTekstu += value; }
             remove { m_zmianaTekstu -= value; }
         }
