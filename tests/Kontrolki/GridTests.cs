@@ -98,6 +98,7 @@ namespace Tests.Kontrolki
         class Siatka : GridControl
         {
             public void Kliknij(Point p) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0)); }
+            public void Pusc(Keys k) { OnKeyUp(new KeyEventArgs(k)); }
         }
 
         [Fact]
@@ -170,7 +171,6 @@ namespace Tests.Kontrolki
             grid.MainView = widok;
             var kolumna = BudowniczyKolumnPopupZALTAREN.BudujKolumneKategorii("Kategoria", "KAT_ID", 0, false, new BindingSource(kategorie, null));
             widok.AddColumn(kolumna);
-            widok.Load += (s, e) => { }; // NotifyGrid wires its events for a Load subscriber, such as NotifyGridController
             widok.ValidateCell += (s, e) => e.Cancel = e.SourceColumnName == kolumna.FieldName && !kolumna.IsValid(e.RowHandle); // as the controller joins them
             NaFormie(grid, () =>
             {
@@ -178,6 +178,49 @@ namespace Tests.Kontrolki
                 widok.FocusedColumn = kolumna;
                 widok.FocusedRowHandle = 1;
                 Assert.Equal(1, widok.FocusedRowHandle);
+            });
+        }
+
+        [Fact]
+        public void NotifyGrid_BezLoadZBindingSourceLubTabeliWalidujeOpuszczanyWiersz()
+        {
+            foreach (bool bs in new[] { true, false })
+            {
+                var grid = new GridControl { DataSource = bs ? (object)new BindingSource(Towary(), null) : Towary() };
+                var widok = new NotifyGrid();
+                grid.MainView = widok;
+                var walidacje = new List<string>();
+                widok.ValidateCell += (s, e) => walidacje.Add(e.RowHandle + " " + ((DataRowView)e.CurrentRow)["Nazwa"]);
+                widok.NotifyCellValueChanging += (s, e) => { };
+                NaFormie(grid, () =>
+                {
+                    widok.FocusedRowHandle = 0;
+                    widok.FocusedColumn = widok.Columns["Nazwa"];
+                    widok.ActiveEditor.EditValue = "Kakao";
+                    widok.FocusedRowHandle = 1;
+                    Assert.Equal("0 Kakao", walidacje.Last());
+                });
+            }
+        }
+
+        [Fact]
+        public void NotifyGrid_WierszFiltraRowneLiczbyITabDoPierwszegoWiersza()
+        {
+            var grid = new Siatka { DataSource = new BindingSource(Towary(), null) };
+            var widok = new NotifyGrid { ShowFilterRow = true };
+            grid.MainView = widok;
+            NaFormie(grid, () =>
+            {
+                widok.Columns["Nazwa"].OptionsFilter.AutoFilterCondition = AutoFilterCondition.Equals;
+                widok.SetRowCellValue(WierszFiltra, widok.Columns["Nazwa"], "Kawa");
+                Assert.Equal(1, widok.RowCount);
+                widok.SetRowCellValue(WierszFiltra, widok.Columns["Nazwa"], null);
+                widok.SetRowCellValue(WierszFiltra, widok.Columns["Cena"], 8m);
+                Assert.Equal(8m, widok.GetRowCellValue(WierszFiltra, widok.Columns["Cena"]));
+                widok.FocusedRowHandle = WierszFiltra;
+                widok.FocusedColumn = widok.Columns["Cena"];
+                grid.Pusc(Keys.Tab);
+                Assert.Equal(0, widok.FocusedRowHandle);
             });
         }
     }

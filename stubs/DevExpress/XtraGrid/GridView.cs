@@ -123,6 +123,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
         public event RowStyleEventHandler RowStyle;
+        /// <summary>Raised for no row here: nothing is grouped.</summary>
+        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
 
         internal override bool PokazFiltr { get { return OptionsView.ShowAutoFilterRow; } }
         internal override bool WieluZaznaczenie { get { return OptionsSelection.MultiSelect; } }
@@ -139,6 +141,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public int GetVisibleRowHandle(int rowVisibleIndex) { return rowVisibleIndex >= 0 && rowVisibleIndex < RowCount ? rowVisibleIndex : GridControl.InvalidRowHandle; }
+        /// <summary>-1 for a handle that is no visible data row (e.g. the filter row).</summary>
+        public int GetVisibleIndex(int rowHandle) { return rowHandle >= 0 && rowHandle < RowCount ? rowHandle : -1; }
         public bool IsLastRow { get { return RowCount > 0 && FocusedRowHandle == RowCount - 1; } }
         public bool IsLastVisibleRow { get { return IsLastRow; } }
 

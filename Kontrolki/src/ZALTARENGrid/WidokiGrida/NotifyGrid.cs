@@ -587,10 +587,10 @@ namespace Kontrolki.ZALTARENGrid.WidokiGrida
 				else
 				{
 					// Sprawdź czy dodać nowy wiersz. Zezwól na umieszczenie nowego wiersza?
-					int nextVisibleRowHandle = GetVisibleRowHandle(FocusedRowHandle + 1);
-					// A handle of zero or below means there is no further data row, so the
+					int nextVisibleRowHandle = GetVisibleRowHandle(GetVisibleIndex(FocusedRowHandle) + 1);
+					// A negative (invalid) handle means there is no further data row, so the
 					// application is asked for a new one instead.
-					if (nextVisibleRowHandle > 0)
+					if (nextVisibleRowHandle >= 0)
 					{
 						FocusedRowHandle = nextVisibleRowHandle;
 					}
@@ -772,7 +772,7 @@ namespace Kontrolki.ZALTARENGrid.WidokiGrida
 		private void HandlerNotifyGridCellValueChanging(object sender,
 			CellValueChangedEventArgs e)
 		{
-			if (NotifyCellValueChanging == null) return;
+			if (NotifyCellValueChanging == null || NotifyBindingSource == null) return;
 
 			// The row is taken from the event, but the item is the binding source's current one.
 			NotifyCellChangedEventArgs notifyEvent =
@@ -825,7 +825,7 @@ namespace Kontrolki.ZALTARENGrid.WidokiGrida
 
 			NotifyCellChangedEventArgs notifyEvent =
 				new NotifyCellChangedEventArgs(this.FocusedColumn.FieldName,
-					e.PrevFocusedRowHandle, NotifyBindingSource.Current);
+					e.PrevFocusedRowHandle, GetRow(e.PrevFocusedRowHandle));
 
 			ValidateCell.Invoke(sender, notifyEvent);
 
@@ -947,17 +947,16 @@ namespace Kontrolki.ZALTARENGrid.WidokiGrida
 		{
 			base.OnLoaded();
 
-			// Handlers are wired only once, and only when a Load subscriber exists: without one,
-			// none of the notify events below are connected, and a later OnLoaded call with a
-			// subscriber wires them then.
-			if (_isLoaded || Load == null)
+			// Handlers are wired only once, whether or not Load has a subscriber.
+			if (_isLoaded)
 				return;
 
 			// Subscribers must be attached before the grid loads, because the Load event is raised
 			// only after the handlers are wired.
 			InitializeEventHandlers();
 
-			Load.Invoke(this, new EventArgs());
+			if (Load != null)
+				Load.Invoke(this, new EventArgs());
 
 			// The flag is set last, so a second OnLoaded call does not subscribe the handlers
 			// twice.
@@ -971,12 +970,12 @@ namespace Kontrolki.ZALTARENGrid.WidokiGrida
 		/// <param name="value"></param>
 		protected override void SetFilterRowValue(GridColumn column, object value)
 		{
-			// Unless the column filters with Contains, a non-empty value that does not already
-			// start with '%' gets one prefixed; for example "abc" becomes "%abc". Null, DBNull and
-			// empty values are passed through unchanged.
-			if (value != DBNull.Value &&
-				(value != null && column.OptionsFilter.AutoFilterCondition !=
-				AutoFilterCondition.Contains &&
+			// Unless the column filters with Contains or Equals, a non-empty string that does not
+			// already start with '%' gets one prefixed; for example "abc" becomes "%abc". Other
+			// values (null, DBNull, numbers, ...) and empty strings are passed through unchanged.
+			if (value is string &&
+				(column.OptionsFilter.AutoFilterCondition != AutoFilterCondition.Contains &&
+				column.OptionsFilter.AutoFilterCondition != AutoFilterCondition.Equals &&
 				value.ToString().Length > 0 && value.ToString()[0] != '%'))
 				value = '%' + value.ToString();
 
@@ -1059,7 +1058,7 @@ namespace Kontrolki.ZALTARENGrid.WidokiGrida
 			this.FocusedRowChanged +=
 				new FocusedRowChangedEventHandler(HandlerNotifyGridFocusedRowChanged);
 			this.KeyDown += new KeyEventHandler(HandlerNotifyGridKeyDown);
-			this.CustomDrawGroupRow += new RowObjectCustomDrawEventHandler(Handler_NotifyGrid_CustomDrawGroupRow);
+			base.CustomDrawGroupRow += new RowObjectCustomDrawEventHandler(Handler_NotifyGrid_CustomDrawGroupRow);
 			this.RowStyle += new RowStyleEventHandler(HandlerNotifyGridRowStyle);
 			this.CustomDrawCell += new RowCellCustomDrawEventHandler(Handler_NotifyGrid_CustomDrawCell);
 			this.ShownEditor += new EventHandler(Handler_NotifyGrid_ShownEditor);
