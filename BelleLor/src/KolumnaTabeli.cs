@@ -160,10 +160,9 @@ namespace BelleLor
         /// <param name="wartosc"></param>
         public void DodajPodstawienieKolumny(object wartosc)
         {
-            // The value must be DBNull or a string. Any other type makes the cast throw
-            // InvalidCastException. "NOUPDATE" only sets IgnorujUpdate and leaves an earlier
-            // substitution in place.
-            if (wartosc != DBNull.Value && (string)wartosc == "NOUPDATE")
+            // Any value is stored as the substitution, except the text "NOUPDATE", which only sets
+            // IgnorujUpdate and leaves an earlier substitution in place.
+            if (wartosc != DBNull.Value && wartosc as string == "NOUPDATE")
             {
                 m_bIgnorujUpdate = true;
             }

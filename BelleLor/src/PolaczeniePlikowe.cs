@@ -229,10 +229,8 @@ namespace BelleLor
             m_dataSetWyjsciowy.Tables[0].ImportRow(wiersz);
 
 
-            // For two-way tables, the first output row with the same primary key is removed. The
-            // conditions after the key test look only at the new row, not row i, so they are the
-            // same on every pass. The scan starts at index 0, which can be a row imported earlier
-            // rather than the one just added.
+            // For two-way tables, the first output row with the same primary key that goes the
+            // other way (from this connection's station back to the caller's) is removed.
             if (tabela.TAM_CzyWysylkaDwukierunkowa && m_dataSetWyjsciowy != null && m_dataSetWyjsciowy.Tables.Count > 0 &&
                 m_dataSetWyjsciowy.Tables[0].Rows.Count > 0 && m_strukturaBazy.ContainsKey(tabela.TAM_TabelaNazwa))
             {
@@ -242,10 +240,10 @@ namespace BelleLor
                 for (int i = 0; i < m_dataSetWyjsciowy.Tables[0].Rows.Count; i++)
                 {
                     if (Convert.ToInt64(m_dataSetWyjsciowy.Tables[0].Rows[i][klucz]) == val && 
-                        Convert.ToInt32(wiersz[Stale.KOMUNIKACJADOCELOWYTYPSTANOWISKA]) == (int)typStanowiska &&
-                        Convert.ToInt32(wiersz[Stale.KOMUNIKACJADOCELOWYNRSTANOWISKA]) == nrStanowiska &&
-                        Convert.ToInt32(wiersz[Stale.KOMUNIKACJAZRODLOWYTYPSTANOWISKA]) == (int)m_konfiguracja.TypStanowiska &&
-                        Convert.ToInt32(wiersz[Stale.KOMUNIKACJAZRODLOWYNRSTANOWISKA]) == m_konfiguracja.NrStanowiska)
+                        Convert.ToInt32(m_dataSetWyjsciowy.Tables[0].Rows[i][Stale.KOMUNIKACJADOCELOWYTYPSTANOWISKA]) == (int)typStanowiska &&
+                        Convert.ToInt32(m_dataSetWyjsciowy.Tables[0].Rows[i][Stale.KOMUNIKACJADOCELOWYNRSTANOWISKA]) == nrStanowiska &&
+                        Convert.ToInt32(m_dataSetWyjsciowy.Tables[0].Rows[i][Stale.KOMUNIKACJAZRODLOWYTYPSTANOWISKA]) == (int)m_konfiguracja.TypStanowiska &&
+                        Convert.ToInt32(m_dataSetWyjsciowy.Tables[0].Rows[i][Stale.KOMUNIKACJAZRODLOWYNRSTANOWISKA]) == m_konfiguracja.NrStanowiska)
                     {
                         m_dataSetWyjsciowy.Tables[0].Rows.RemoveAt(i);
                         m_dataSetWyjsciowy.AcceptChanges();
@@ -402,13 +400,21 @@ namespace BelleLor
             
 			try
             {
-                // Both files were opened before reading; an empty or unreadable file leaves a
-                // fresh empty DataSet with no tables, so later code must check Tables.Count rather
-                // than null.
+                // Both files were opened before reading; an empty file leaves a fresh empty
+                // DataSet with no tables, so later code must check Tables.Count rather than null.
+                // A file with content that cannot be read (corrupt or partly written) is kept for
+                // a later pass and the error ends this one.
                 m_dataSetWejsciowy = new DataSet();
                 m_dataSetWejsciowy.ReadXml(m_filestreamWejsciowy, XmlReadMode.ReadSchema);
             }
-            catch { }
+            catch
+            {
+                if (m_filestreamWejsciowy.Length > 0)
+                {
+                    m_dataSetWejsciowy = null;
+                    throw;
+                }
+            }
 
             try
             {
@@ -443,9 +449,9 @@ namespace BelleLor
                 m_filestreamWyjsciowy.Dispose();
                 m_filestreamWyjsciowy = null;
             }
-            // The input file is always removed once its records have been processed, so the same
-            // packet is not read twice.
-            if (File.Exists(m_plikWejsciowy))
+            // The input file is removed once its records have been processed, so the same packet
+            // is not read twice; a file that could not be read is kept.
+            if (m_dataSetWejsciowy != null && File.Exists(m_plikWejsciowy))
             {
                 File.Delete(m_plikWejsciowy);
             }

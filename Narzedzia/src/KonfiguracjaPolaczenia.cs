@@ -229,7 +229,7 @@ namespace Narzedzia
             if (r_strKonfiguracja.IndexOf(p_strParametr) == -1)
                 return "";
 
-            int iPosition = r_strKonfiguracja.IndexOf(';');
+            int iPosition = miKoniecParametru(r_strKonfiguracja);
 
             string strParametr = "";
             if (iPosition == -1)
@@ -245,7 +245,26 @@ namespace Narzedzia
                 iPosition++;
                 r_strKonfiguracja = r_strKonfiguracja.Substring(iPosition, r_strKonfiguracja.Length - iPosition);
             }
-            return strParametr.TrimStart(' ');
+            return strParametr.TrimStart(' ').Replace(";;", ";");
+        }
+
+        /// <summary>
+        /// Zapisuje wartość parametru tak, by średnik w niej nie kończył parametru (podwojony)
+        /// </summary>
+        protected static string mstrZapiszParametr(string p_strWartosc)
+        {
+            return ("" + p_strWartosc).Replace(";", ";;");
+        }
+
+        /// <summary>
+        /// Zwraca pozycję średnika kończącego parametr (podwojone średniki należą do wartości) lub -1
+        /// </summary>
+        protected static int miKoniecParametru(string p_strKonfiguracja)
+        {
+            int iPosition = p_strKonfiguracja.IndexOf(';');
+            while (iPosition != -1 && iPosition + 1 < p_strKonfiguracja.Length && p_strKonfiguracja[iPosition + 1] == ';')
+                iPosition = p_strKonfiguracja.IndexOf(';', iPosition + 2);
+            return iPosition;
         }
 
         /// <summary>
@@ -527,13 +546,13 @@ namespace Narzedzia
                   m_strTest
                 + "NrStanowiska: " + m_iNrStanowiska
                 + "; RodzajPolaczenia: " + m_iRodzajPolaczenia
-                + "; Serwer: " + m_strSerwer
-                + "; Uzytkownik: " + m_strUzytkownik
-                + "; Haslo: " + m_strHaslo
-                + "; BazaDanych: " + m_strBazaDanych
-                + "; AdresSerwera: " + m_strAdresSerwera
+                + "; Serwer: " + mstrZapiszParametr(m_strSerwer)
+                + "; Uzytkownik: " + mstrZapiszParametr(m_strUzytkownik)
+                + "; Haslo: " + mstrZapiszParametr(m_strHaslo)
+                + "; BazaDanych: " + mstrZapiszParametr(m_strBazaDanych)
+                + "; AdresSerwera: " + mstrZapiszParametr(m_strAdresSerwera)
                 + "; PortSerwera: " + m_shoPortSerwera
-                + "; Klucz: " + m_strKlucz
+                + "; Klucz: " + mstrZapiszParametr(m_strKlucz)
                 + "; ";
         }
 
@@ -558,32 +577,32 @@ namespace Narzedzia
                 p_strKonfiguracja = p_strKonfiguracja.Substring(iPosition2, p_strKonfiguracja.Length - iPosition2);
 
                 str2 = "Serwer: ";
-                iPosition2 = p_strKonfiguracja.IndexOf(';');
-                m_strSerwer = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length);
+                iPosition2 = miKoniecParametru(p_strKonfiguracja);
+                m_strSerwer = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length).Replace(";;", ";");
                 iPosition2 += 2;
                 p_strKonfiguracja = p_strKonfiguracja.Substring(iPosition2, p_strKonfiguracja.Length - iPosition2);
 
                 str2 = "Uzytkownik: ";
-                iPosition2 = p_strKonfiguracja.IndexOf(';');
-                m_strUzytkownik = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length);
+                iPosition2 = miKoniecParametru(p_strKonfiguracja);
+                m_strUzytkownik = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length).Replace(";;", ";");
                 iPosition2 += 2;
                 p_strKonfiguracja = p_strKonfiguracja.Substring(iPosition2, p_strKonfiguracja.Length - iPosition2);
 
                 str2 = "Haslo: ";
-                iPosition2 = p_strKonfiguracja.IndexOf(';');
-                m_strHaslo = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length);
+                iPosition2 = miKoniecParametru(p_strKonfiguracja);
+                m_strHaslo = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length).Replace(";;", ";");
                 iPosition2 += 2;
                 p_strKonfiguracja = p_strKonfiguracja.Substring(iPosition2, p_strKonfiguracja.Length - iPosition2);
 
                 str2 = "BazaDanych: ";
-                iPosition2 = p_strKonfiguracja.IndexOf(';');
-                m_strBazaDanych = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length);
+                iPosition2 = miKoniecParametru(p_strKonfiguracja);
+                m_strBazaDanych = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length).Replace(";;", ";");
                 iPosition2 += 2;
                 p_strKonfiguracja = p_strKonfiguracja.Substring(iPosition2, p_strKonfiguracja.Length - iPosition2);
 
                 str2 = "AdresSerwera: ";
-                iPosition2 = p_strKonfiguracja.IndexOf(';');
-                m_strAdresSerwera = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length);
+                iPosition2 = miKoniecParametru(p_strKonfiguracja);
+                m_strAdresSerwera = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length).Replace(";;", ";");
                 iPosition2 += 2;
                 p_strKonfiguracja = p_strKonfiguracja.Substring(iPosition2, p_strKonfiguracja.Length - iPosition2);
 
@@ -594,16 +613,16 @@ namespace Narzedzia
                 p_strKonfiguracja = p_strKonfiguracja.Substring(iPosition2, p_strKonfiguracja.Length - iPosition2);
 
                 str2 = "Klucz: ";
-                iPosition2 = p_strKonfiguracja.IndexOf(';');
+                iPosition2 = miKoniecParametru(p_strKonfiguracja);
                 if (iPosition2 == -1)
                 {
                     iPosition2 = p_strKonfiguracja.Length;
-                    m_strKlucz = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length);
+                    m_strKlucz = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length).Replace(";;", ";");
                     p_strKonfiguracja = "";
                 }
                 else
                 {
-                    m_strKlucz = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length);
+                    m_strKlucz = p_strKonfiguracja.Substring(str2.Length, iPosition2 - str2.Length).Replace(";;", ";");
                     iPosition2++;
                     p_strKonfiguracja = p_strKonfiguracja.Substring(iPosition2, p_strKonfiguracja.Length - iPosition2);
                 }

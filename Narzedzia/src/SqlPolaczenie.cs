@@ -212,8 +212,8 @@ namespace Narzedzia
         /// </summary>
         public string PodajConnectionStringSqlDependency()
         {
-            return string.Format("Server={0}; UID={1}; PWD={2}; Database={3};",
-                                 mSerwer, mUzytkownik, mHaslo, mBazaDanych);
+            return string.Format("Server={0}; UID={1}; PWD=\"{2}\"; Database={3};",
+                                 mSerwer, mUzytkownik, ("" + mHaslo).Replace("\"", "\"\""), mBazaDanych);
         }
 
 
@@ -226,7 +226,7 @@ namespace Narzedzia
             string strConnectionString = "";
             strConnectionString += "Server=" + m_strSerwer + "; ";
             strConnectionString += "UID=" + m_strUzytkownik + "; ";
-            strConnectionString += "PWD=" + m_strHaslo + "; ";
+            strConnectionString += "PWD=\"" + ("" + m_strHaslo).Replace("\"", "\"\"") + "\"; ";
             strConnectionString += "Database=" + m_strBazaDanych + "; ";
             // Sets the session language, which governs how the server parses dates and the
             // language of its messages.

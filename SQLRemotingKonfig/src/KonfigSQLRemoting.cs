@@ -81,8 +81,8 @@ namespace SQLRemotingKonfig
 
 		protected override string mPodajKonfiguracje()
 		{
-			return m_strTest + "Port: " + PortStr + "; Serwer: " + m_strNazwaSerwera + "; Uzytkownik: " + m_strUzytkownik + "; Haslo: " + m_strHaslo
-				+ "; BazaDanych: " + m_strBazaDanych + "; Klucz: " + m_strKlucz + "; Jezyk: " + m_iJezyk.ToString(CultureInfo.InvariantCulture) + "; ";
+			return m_strTest + "Port: " + PortStr + "; Serwer: " + mstrZapiszParametr(m_strNazwaSerwera) + "; Uzytkownik: " + mstrZapiszParametr(m_strUzytkownik) + "; Haslo: " + mstrZapiszParametr(m_strHaslo)
+				+ "; BazaDanych: " + mstrZapiszParametr(m_strBazaDanych) + "; Klucz: " + mstrZapiszParametr(m_strKlucz) + "; Jezyk: " + m_iJezyk.ToString(CultureInfo.InvariantCulture) + "; ";
 		}
 
 		protected override bool mOdczytaj(string p_strKonfiguracja)

@@ -40,7 +40,7 @@ namespace Tests.MelleRa
 
         private static KonfiguracjaSerwera Serwer(int port, string baza, EnumTypStanowiska typ, int nr)
         {
-            return new KonfiguracjaSerwera { Nazwa = baza, Serwer = "127.0.0.1," + port, Uzytkownik = "sa", Haslo = "x", BazaDanych = baza, TypStanowiska = typ, NrStanowiska = nr, LogPoziomSzczegolow = EnumLogPoziomSzczegolow.Wszystko };
+            return new KonfiguracjaSerwera { Nazwa = baza, Serwer = "127.0.0.1," + port, Uzytkownik = "sa", Haslo = "x;y", BazaDanych = baza, TypStanowiska = typ, NrStanowiska = nr, LogPoziomSzczegolow = EnumLogPoziomSzczegolow.Wszystko };
         }
 
         /// <summary>
@@ -145,6 +145,14 @@ namespace Tests.MelleRa
 
                 UruchomZPliku(Path.Combine(katalog, "lokal.dat"));
                 Assert.Equal(new[] { "1|6", "2|6" }, Wiersze(port, "LOK", "SELECT KST_ID, KST_Status FROM KST_KomunikacjaStatusy ORDER BY KST_ID"));
+                // A file still being written is kept, with its rows, for the next pass.
+                string plik = Path.Combine(katalog, "LOK_0001", "TRA_DSD_Dokumenty_in.xml");
+                byte[] caly = File.ReadAllBytes(plik);
+                File.WriteAllBytes(plik, caly.Take(caly.Length / 2).ToArray());
+                UruchomZPliku(Path.Combine(katalog, "centrala.dat"));
+                Assert.Equal(caly.Length / 2, new FileInfo(plik).Length);
+                Assert.Empty(Wiersze(port, "CEN", "SELECT * FROM DSD_Dokumenty"));
+                File.WriteAllBytes(plik, caly);
                 UruchomZPliku(Path.Combine(katalog, "centrala.dat"));
                 Assert.Equal(new[] { "1|10.50|False", "2|20.00|True" }, Wiersze(port, "CEN", "SELECT * FROM DSD_Dokumenty ORDER BY DSD_ID"));
                 UruchomZPliku(Path.Combine(katalog, "lokal.dat"));
@@ -156,6 +164,14 @@ namespace Tests.MelleRa
                 global::SqlServer.Serwer.Stop(port);
                 Directory.Delete(katalog, true);
             }
+        }
+
+        [Fact]
+        public void Podstawienie_LiczbaJestWartosciaKolumny()
+        {
+            KolumnaTabeli kolumna = new KolumnaTabeli();
+            kolumna.DodajPodstawienieKolumny(5);
+            Assert.Equal(5, kolumna.PodstawianaWartoscKolumny);
         }
 
         [Fact]

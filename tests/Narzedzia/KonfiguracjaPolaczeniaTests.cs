@@ -13,7 +13,7 @@ namespace Tests.Narzedzia
             KonfiguracjaPolaczenia.NrStanowiska = 3;
             KonfiguracjaPolaczenia.Serwer = "127.0.0.1,14330";
             KonfiguracjaPolaczenia.Uzytkownik = "kasjer";
-            KonfiguracjaPolaczenia.Haslo = "tajne";
+            KonfiguracjaPolaczenia.Haslo = "tajne;";
             KonfiguracjaPolaczenia.BazaDanych = "Restauracja";
             KonfiguracjaPolaczenia.ZapiszPlik();
 
@@ -25,7 +25,7 @@ namespace Tests.Narzedzia
             KonfiguracjaPolaczenia.Serwer = "";
             Assert.Equal("127.0.0.1,14330", KonfiguracjaPolaczenia.Serwer);
             Assert.Equal(3, KonfiguracjaPolaczenia.NrStanowiska);
-            Assert.Equal("tajne", KonfiguracjaPolaczenia.Haslo);
+            Assert.Equal("tajne;", KonfiguracjaPolaczenia.Haslo);
             Assert.Equal("Restauracja", KonfiguracjaPolaczenia.BazaDanych);
         }
     }

@@ -33,7 +33,7 @@ namespace Tests.Remoting
                 "INSERT INTO DSD_Dokumenty VALUES (1, 10.5)", "INSERT INTO DSD_Dokumenty VALUES (2, 20)");
 
             global::TorroVex.TorroVex konfiguracja = new global::TorroVex.TorroVex();
-            konfiguracja.SerwerLokalny = new KonfiguracjaSerwera { Serwer = "127.0.0.1," + m_serwis.PortSQL, Uzytkownik = "sa", Haslo = "x", BazaDanych = "MelleLOK", TypStanowiska = EnumTypStanowiska.Lokal, NrStanowiska = 1 };
+            konfiguracja.SerwerLokalny = new KonfiguracjaSerwera { Serwer = "127.0.0.1," + m_serwis.PortSQL, Uzytkownik = "sa", Haslo = "has;lo", BazaDanych = "MelleLOK", TypStanowiska = EnumTypStanowiska.Lokal, NrStanowiska = 1 };
             konfiguracja.WysylajDaneTransakcyjne = true;
             konfiguracja.SerwerWysylajDaneTransakcyjne = new KonfiguracjaSerwera { RodzajInterfejsu = EnumRodzajInterfejsu.Remoting, Adres = "127.0.0.1", Port = (short)m_serwis.PortSerwisu, Klucz = SerwisSQLRemoting.KLUCZ, TypStanowiska = EnumTypStanowiska.Centrala };
 

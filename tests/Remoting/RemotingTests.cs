@@ -27,7 +27,7 @@ namespace Tests.Remoting
 
         public SerwisSQLRemoting()
         {
-            PortSQL = global::SqlServer.Serwer.Start(Path.Combine(Katalog, "sql"));
+            PortSQL = global::SqlServer.Serwer.Start(Path.Combine(Katalog, "sql"), "has;lo");
             Wykonaj("master", "CREATE DATABASE RemotingTest", "CREATE DATABASE RemotingDruga");
             Wykonaj("RemotingTest", "CREATE TABLE Towar (ID int PRIMARY KEY, Nazwa nvarchar(40))", "INSERT INTO Towar VALUES (1, N'Chleb')", "INSERT INTO Towar VALUES (2, N'Mleko')");
             Wykonaj("RemotingDruga", "CREATE TABLE Towar (ID int PRIMARY KEY, Nazwa nvarchar(40))", "INSERT INTO Towar VALUES (7, N'Druga')");
@@ -37,7 +37,7 @@ namespace Tests.Remoting
             KonfigSQLRemoting konfig = new KonfigSQLRemoting();
             konfig.NazwaSerwera = "127.0.0.1," + PortSQL;
             konfig.Uzytkownik = "sa";
-            konfig.Haslo = "haslo";
+            konfig.Haslo = "has;lo";
             konfig.BazaDanych = "RemotingTest";
             konfig.Klucz = KLUCZ;
             konfig.Port = PortSerwisu;
@@ -61,7 +61,7 @@ namespace Tests.Remoting
 
         public void Wykonaj(string p_strBaza, params string[] p_tabSql)
         {
-            using (SqlConnection pol = new SqlConnection("Data Source=127.0.0.1," + PortSQL + ";User ID=sa;Password=haslo;Initial Catalog=" + p_strBaza))
+            using (SqlConnection pol = new SqlConnection("Data Source=127.0.0.1," + PortSQL + ";User ID=sa;Password=\"has;lo\";Initial Catalog=" + p_strBaza))
             {
                 pol.Open();
                 foreach (string sql in p_tabSql)

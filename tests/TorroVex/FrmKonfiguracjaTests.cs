@@ -46,7 +46,7 @@ namespace Tests.TorroVex
             File.Delete(plik);
             ZmienWDialogu(new TorroVexPlik(plik), frm =>
             {
-                frm.Serwer = "127.0.0.1,1433"; frm.BazaDanych = "LOK"; frm.Uzytkownik = "sa"; frm.Haslo = "x";
+                frm.Serwer = "127.0.0.1,1433"; frm.BazaDanych = "LOK"; frm.Uzytkownik = "sa"; frm.Haslo = "x;y";
                 frm.TypStanowiska = EnumTypStanowiska.Lokal; frm.NrStanowiska = 3; frm.LogPoziomSzczegolow = EnumLogPoziomSzczegolow.Wszystko;
                 frm.WysylajDaneTransakcyjne = true; frm.WDTRodzajInterfejsu = EnumRodzajInterfejsu.Remoting; frm.WDTAdres = "10.0.0.1"; frm.WDTPort = 9001;
                 frm.WDTKlucz = "k"; frm.WDTSprawdzajZgodnoscBaz = true; frm.WDTGodzinaKomunikacji = DateTime.Today.AddHours(7.5); frm.WDTCzestotliwoscKomunikacji = 15;
@@ -57,7 +57,7 @@ namespace Tests.TorroVex
 
             global::TorroVex.TorroVex odczyt = new TorroVexPlik(plik);
             Assert.True(odczyt.CzytajKonfiguracje());
-            Assert.Equal("127.0.0.1,1433/LOK", odczyt.SerwerLokalny.Serwer + "/" + odczyt.SerwerLokalny.BazaDanych);
+            Assert.Equal("127.0.0.1,1433/LOK/x;y", odczyt.SerwerLokalny.Serwer + "/" + odczyt.SerwerLokalny.BazaDanych + "/" + odczyt.SerwerLokalny.Haslo);
             Assert.Equal(EnumTypStanowiska.Lokal, odczyt.SerwerLokalny.TypStanowiska);
             Assert.Equal(3, odczyt.SerwerLokalny.NrStanowiska);
             Assert.Equal(EnumLogPoziomSzczegolow.Wszystko, odczyt.SerwerLokalny.LogPoziomSzczegolow);
