@@ -239,11 +239,12 @@ namespace BelleLor
                 long val = Convert.ToInt64(wiersz[klucz]);
                 for (int i = 0; i < m_dataSetWyjsciowy.Tables[0].Rows.Count; i++)
                 {
-                    if (Convert.ToInt64(m_dataSetWyjsciowy.Tables[0].Rows[i][klucz]) == val && 
-                        Convert.ToInt32(m_dataSetWyjsciowy.Tables[0].Rows[i][Stale.KOMUNIKACJADOCELOWYTYPSTANOWISKA]) == (int)typStanowiska &&
-                        Convert.ToInt32(m_dataSetWyjsciowy.Tables[0].Rows[i][Stale.KOMUNIKACJADOCELOWYNRSTANOWISKA]) == nrStanowiska &&
-                        Convert.ToInt32(m_dataSetWyjsciowy.Tables[0].Rows[i][Stale.KOMUNIKACJAZRODLOWYTYPSTANOWISKA]) == (int)m_konfiguracja.TypStanowiska &&
-                        Convert.ToInt32(m_dataSetWyjsciowy.Tables[0].Rows[i][Stale.KOMUNIKACJAZRODLOWYNRSTANOWISKA]) == m_konfiguracja.NrStanowiska)
+                    DataRow wierszWyjsciowy = m_dataSetWyjsciowy.Tables[0].Rows[i];
+                    if (Convert.ToInt64(wierszWyjsciowy[klucz]) == val && 
+                        Convert.ToInt32(wierszWyjsciowy[Stale.KOMUNIKACJADOCELOWYTYPSTANOWISKA]) == (int)typStanowiska &&
+                        Convert.ToInt32(wierszWyjsciowy[Stale.KOMUNIKACJADOCELOWYNRSTANOWISKA]) == nrStanowiska &&
+                        Convert.ToInt32(wierszWyjsciowy[Stale.KOMUNIKACJAZRODLOWYTYPSTANOWISKA]) == (int)m_konfiguracja.TypStanowiska &&
+                        Convert.ToInt32(wierszWyjsciowy[Stale.KOMUNIKACJAZRODLOWYNRSTANOWISKA]) == m_konfiguracja.NrStanowiska)
                     {
                         m_dataSetWyjsciowy.Tables[0].Rows.RemoveAt(i);
                         m_dataSetWyjsciowy.AcceptChanges();
